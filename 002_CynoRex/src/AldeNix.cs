@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Item list with its version. items starts as an empty list.
+/// </summary>
+[System.Serializable]
+public class AldeNix {
+	public int version;
+	public List<IlsItem> items = new List<IlsItem>();
+}

@@ -1,0 +1,13 @@
+// Models
+namespace CynoRex.Data
+{
+	/// <summary>
+	/// Currency total plus the version sent with it in sync data.
+	/// </summary>
+	[System.Serializable]
+	public class LorleTia {
+		
+		public int total;
+		public int version;
+	}
+}

@@ -1,0 +1,6 @@
+using System;
+namespace CynoRex.Delegate
+{
+	 
+	public delegate void DelegateSingleBoolean(bool b);
+}

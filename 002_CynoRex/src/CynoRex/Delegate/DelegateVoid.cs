@@ -1,0 +1,5 @@
+using System;
+
+namespace CynoRex.Delegate {
+    public delegate void DelegateVoid();
+}

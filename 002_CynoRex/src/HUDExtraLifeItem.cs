@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Extra-life button; the F1 key triggers it for desktop testing.
+/// </summary>
+public class HUDExtraLifeItem : HUDConsumableItem
+{
+	public int newLife;
+
+	protected override void Update ()
+	{
+		if(GameManager.isPaused())
+			return;
+
+		Move();
+		
+		// A known count of zero blocks the key; unset item data still lets it through.
+		if(itemData != null && itemData.count == 0)
+			return;
+
+		if(Input.GetKeyDown(KeyCode.F1))
+			ConsumeItem();
+	}
+
+	override public void ItemEffect()
+	{
+		object[] parameters = new object[]{newLife};
+		HUDConsumableItensControl.Instance.UseItem(this, parameters);
+	}
+
+	//Extended
+	override public bool AllowToUse()
+	{
+		// Only usable while running or during a starting boost.
+		if(Character.Instance.mode != Character.Mode.Running && Character.Instance.mode != Character.Mode.StartingBoost)
+			return false;
+		
+		return true;
+	}
+}
