@@ -44,7 +44,7 @@ public class FlurryAgent : MonoBehaviour
 	/// Every static entry point checks for a live instance first, so calls made before one exists
 	/// are dropped with a log.
 	/// </summary>
-	public static void logEvent (string name, bool isTimed)
+	public static void logEvent (string name, bool isTimed = false)
 	{
 		if (Instance == null) {
 			Debug.Log("Analytics not created");
@@ -54,7 +54,7 @@ public class FlurryAgent : MonoBehaviour
 		Instance._logEvent(name, isTimed);
 	}
 
-	public static void logEvent (string name, Dictionary<string, string> parameters, bool isTimed)
+	public static void logEvent (string name, Dictionary<string, string> parameters, bool isTimed = false)
 	{
 		if (Instance == null) {
 			Debug.Log("Analytics not created");

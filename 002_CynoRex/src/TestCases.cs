@@ -326,7 +326,7 @@ public class TestCases : MonoBehaviour
         ClientComponent.Client.OnUserCurrencyChange += this.userCurrencyChange;
         ClientComponent.Client.OnUserItemsChange += this.userItemsChange;
         ClientComponent.Client.OnCanFreeUserLocalCache += this.clearInfoUserCacheToSever;
-        ClientComponent.Client.sync(mGameName, mStoreItems);
+        ClientComponent.Client.sync(mGameName, mStoreItems, mUserItems, mUserCurrencyLocal);
     }
 
     void DeleteItemsAndSync()
@@ -349,7 +349,7 @@ public class TestCases : MonoBehaviour
         ClientComponent.Client.OnUserCurrencyChange += this.userCurrencyChange;
         ClientComponent.Client.OnUserItemsChange += this.userItemsChange;
         ClientComponent.Client.OnCanFreeUserLocalCache += this.clearInfoUserCacheToSever;
-        ClientComponent.Client.sync(mGameName, mStoreItems);
+        ClientComponent.Client.sync(mGameName, mStoreItems, mUserItems, mUserCurrencyLocal);
     }
 
     void JustSync()
@@ -376,7 +376,7 @@ public class TestCases : MonoBehaviour
         ClientComponent.Client.OnUserCurrencyChange += this.userCurrencyChange;
         ClientComponent.Client.OnUserItemsChange += this.userItemsChange;
         ClientComponent.Client.OnCanFreeUserLocalCache += this.clearInfoUserCacheToSever;
-        ClientComponent.Client.sync(mGameName, mStoreItems);
+        ClientComponent.Client.sync(mGameName, mStoreItems, mUserItems, mUserCurrencyLocal);
     }
 
     public void CommitBuy()

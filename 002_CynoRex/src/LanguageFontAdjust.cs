@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Scales the SpriteText beside it by the language's "FontScale" entry.
+/// </summary>
+public class LanguageFontAdjust : MonoBehaviour 
+{
+	private float baseSize = -1;
+	
+	public void Init()
+	{
+		SpriteText text = GetComponent<SpriteText>();
+		if(baseSize < 0)
+		{
+			baseSize = text.characterSize;
+		}
+		float scale;
+		if(!float.TryParse(LanguageManager.GetText("FontScale"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out scale))
+		{
+			scale = 1;
+		}
+		text.SetCharacterSize(baseSize * scale);
+	}
+}

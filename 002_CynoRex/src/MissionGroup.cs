@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MissionGroup : MonoBehaviour 
+{
+	// Text key of the group's name
+	public string Name;
+	public Material Icon;
+}

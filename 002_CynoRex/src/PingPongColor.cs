@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Ping-pongs the target's material colour between colorA and colorB at lerpSpeed.
+/// </summary>
+public class PingPongColor : MonoBehaviour
+{
+	public Renderer target;
+	public Color colorA = Color.white;
+	public Color colorB = Color.white;
+	public float lerpSpeed = 1;
+
+	private float phase;
+
+	void Update ()
+	{
+		phase += Time.deltaTime * lerpSpeed;
+		target.material.color = Color.Lerp(colorA, colorB, Mathf.PingPong(phase, 1));
+	}
+}

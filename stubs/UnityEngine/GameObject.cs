@@ -1,0 +1,91 @@
+// Stand-in for the Unity engine: GameObject (Unity 3 activation, components, messages, Find)
+using System;
+using System.Collections.Generic;
+namespace UnityEngine {
+public sealed class GameObject : Object {
+	internal List<Component> comps = new List<Component>();
+	internal bool act = true, prefab, keep;
+	internal Transform tr;
+	public string tag = "Untagged";
+	public int layer;
+	public GameObject() : this("New Game Object") { }
+	public GameObject(string name) {
+		this.name = name;
+		World.objects.Add(this);
+		tr = new Transform();
+		World.Attach(this, tr);
+	}
+	public GameObject(string name, params Type[] components) : this(name) { foreach (Type t in components) AddComponent(t); }
+	internal bool Live => act && !prefab && !destroyed;
+	public Transform transform => tr;
+	public GameObject gameObject => this;
+	public bool active { get => act; set { if (act == value) return; act = value; World.ActiveChanged(this); } }
+	public bool activeSelf => act;
+	public bool activeInHierarchy => Live;
+	public void SetActive(bool v) => active = v;
+	public void SetActiveRecursively(bool v) { active = v; foreach (Transform k in tr.kids.ToArray()) k.gameObject.SetActiveRecursively(v); }
+	public bool CompareTag(string t) => tag == t;
+
+	public Component GetComponent(Type t) { foreach (Component c in comps) if (t.IsInstanceOfType(c)) return c; return null; }
+	public Component GetComponent(string t) { foreach (Component c in comps) if (c.GetType().Name == t) return c; return null; }
+	public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+	public Component[] GetComponents(Type t) => comps.FindAll(t.IsInstanceOfType).ToArray();
+	public T[] GetComponents<T>() { var l = new List<T>(); foreach (Component c in comps) if (c is T x) l.Add(x); return l.ToArray(); }
+	public Component GetComponentInChildren(Type t) {
+		if (act) { Component c = GetComponent(t); if (c != null) return c; }
+		foreach (Transform k in tr.kids) { Component c = k.gameObject.GetComponentInChildren(t); if (c != null) return c; }
+		return null;
+	}
+	public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
+	public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) { var l = new List<Component>(); Collect(t, includeInactive, l); return l.ToArray(); }
+	public T[] GetComponentsInChildren<T>(bool includeInactive = false) { var l = new List<T>(); foreach (Component c in GetComponentsInChildren(typeof(T), includeInactive)) l.Add((T)(object)c); return l.ToArray(); }
+	void Collect(Type t, bool inactive, List<Component> l) {
+		if (act || inactive) l.AddRange(GetComponents(t));
+		foreach (Transform k in tr.kids) k.gameObject.Collect(t, inactive, l);
+	}
+	public Component AddComponent(Type t) {
+		Component c = (Component)Activator.CreateInstance(t, true);
+		World.Attach(this, c);
+		if (c is MonoBehaviour b && Live) World.Wake(b);
+		return c;
+	}
+	public Component AddComponent(string t) => AddComponent(World.TypeByName(t));
+	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+	public void SendMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
+		bool got = false;
+		if (act && !destroyed) foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) got |= World.Call(b, m, arg, true);
+		if (!got && o == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + m + " has no receiver!");
+	}
+	public void SendMessage(string m, SendMessageOptions o) => SendMessage(m, null, o);
+	public void BroadcastMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
+		SendMessage(m, arg, SendMessageOptions.DontRequireReceiver);
+		foreach (Transform k in tr.kids.ToArray()) k.gameObject.BroadcastMessage(m, arg, SendMessageOptions.DontRequireReceiver);
+	}
+	public void BroadcastMessage(string m, SendMessageOptions o) => BroadcastMessage(m, null, o);
+	public void SendMessageUpwards(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
+		for (Transform t = tr; t != null; t = t.par) t.gameObject.SendMessage(m, arg, SendMessageOptions.DontRequireReceiver);
+	}
+
+	public static GameObject Find(string path) {
+		if (path.Contains("/")) {
+			string[] p = path.TrimStart('/').Split(new[] { '/' }, 2);
+			foreach (GameObject g in World.objects)
+				if (g.tr.par == null && g.name == p[0] && !g.prefab) { Transform t = g.tr.Find(p[1]); if (t != null && t.gameObject.Live) return t.gameObject; }
+			return null;
+		}
+		foreach (GameObject g in World.objects) if (g.Live && g.name == path) return g;
+		return null;
+	}
+	public static GameObject FindWithTag(string tag) { foreach (GameObject g in World.objects) if (g.Live && g.tag == tag) return g; return null; }
+	public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+	public static GameObject[] FindGameObjectsWithTag(string tag) => World.objects.FindAll(g => g.Live && g.tag == tag).ToArray();
+
+	public Renderer renderer => GetComponent<Renderer>();
+	public Collider collider => GetComponent<Collider>();
+	public Rigidbody rigidbody => GetComponent<Rigidbody>();
+	public Animation animation => GetComponent<Animation>();
+	public AudioSource audio => GetComponent<AudioSource>();
+	public Camera camera => GetComponent<Camera>();
+}
+}

@@ -1,0 +1,159 @@
+// Stand-in for the Unity engine: colliders as world boxes, CharacterController landing, triggers, ray/line casts, Rigidbody state
+using System;
+using System.Collections.Generic;
+namespace UnityEngine {
+public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+public class Collider : Component {
+	public bool enabled = true;
+	public bool isTrigger;
+	public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+	public Rigidbody attachedRigidbody { get { for (Transform t = transform; t != null; t = t.par) { Rigidbody r = t.go.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
+	public bool Raycast(Ray r, out RaycastHit hit, float dist) => Physics.Hit(this, r, dist, out hit);
+	internal Bounds Box(Vector3 c, Vector3 size) {
+		Bounds b = new Bounds(transform.TransformPoint(c), Vector3.zero);
+		for (int i = 0; i < 8; i++) b.Encapsulate(transform.TransformPoint(c + Vector3.Scale(size * 0.5f, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
+		return b;
+	}
+}
+public class BoxCollider : Collider {
+	public Vector3 center, size = Vector3.one;
+	public override Bounds bounds => Box(center, size);
+}
+public class SphereCollider : Collider {
+	public Vector3 center; public float radius = 0.5f;
+	public override Bounds bounds => Box(center, Vector3.one * radius * 2);
+}
+public class MeshCollider : Collider {
+	public Mesh sharedMesh; public bool convex, smoothSphereCollisions;
+	public override Bounds bounds => sharedMesh == null ? base.bounds : Box(sharedMesh.bounds.center, sharedMesh.bounds.size);
+}
+public class CharacterController : Collider {
+	public Vector3 center; public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
+	public bool detectCollisions = true;
+	bool grounded; Vector3 vel; CollisionFlags flags;
+	public bool isGrounded => grounded;
+	public Vector3 velocity => vel;
+	public CollisionFlags collisionFlags => flags;
+	public override Bounds bounds => Box(center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2));
+	public CollisionFlags Move(Vector3 m) {
+		Transform t = transform;
+		Vector3 from = t.position;
+		Bounds b = bounds;
+		float bottom = b.min.y, nb = bottom + m.y, land = float.NegativeInfinity;
+		flags = CollisionFlags.None;
+		if (m.y <= 0)
+			foreach (Collider c in Physics.Colliders()) {
+				if (c == this || c.isTrigger || c.go == go) continue;
+				Bounds o = c.bounds;
+				if (b.max.x + m.x <= o.min.x || b.min.x + m.x >= o.max.x || b.max.z + m.z <= o.min.z || b.min.z + m.z >= o.max.z) continue;
+				float top = o.max.y;
+				if (bottom >= top - Mathf.Max(stepOffset, 0.001f) && nb <= top + 0.001f && top > land) land = top;
+			}
+		if (land > float.NegativeInfinity) { m.y += land - nb; flags = CollisionFlags.Below; }
+		grounded = flags == CollisionFlags.Below;
+		t.position = from + m;
+		vel = Time.deltaTime > 0 ? m / Time.deltaTime : Vector3.zero;
+		return flags;
+	}
+}
+public class Rigidbody : Component {
+	public bool isKinematic, useGravity = true, freezeRotation, detectCollisions = true;
+	public Vector3 velocity, angularVelocity, centerOfMass;
+	public float mass = 1, drag, angularDrag = 0.05f;
+	public RigidbodyConstraints constraints;
+	public Vector3 position { get => transform.position; set => transform.position = value; }
+	public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
+	public void MovePosition(Vector3 p) => transform.position = p;
+	public void MoveRotation(Quaternion r) => transform.rotation = r;
+	public void AddForce(Vector3 f, ForceMode m = ForceMode.Force) => velocity += m == ForceMode.Force ? f / mass * Time.deltaTime : m == ForceMode.Impulse ? f / mass : m == ForceMode.Acceleration ? f * Time.deltaTime : f;
+	public void AddForce(float x, float y, float z, ForceMode m = ForceMode.Force) => AddForce(new Vector3(x, y, z), m);
+	public void Sleep() { velocity = angularVelocity = Vector3.zero; }
+	public void WakeUp() { }
+	public bool IsSleeping() => velocity == Vector3.zero;
+}
+public struct RaycastHit {
+	public Vector3 point, normal; public float distance; public Collider collider;
+	public Transform transform => collider?.transform;
+	public Rigidbody rigidbody => collider?.attachedRigidbody;
+}
+public struct LayerMask {
+	static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water" };
+	public int value;
+	public static implicit operator int(LayerMask m) => m.value;
+	public static implicit operator LayerMask(int v) => new LayerMask { value = v };
+	public static int NameToLayer(string n) {
+		int i = names.IndexOf(n);
+		if (i >= 0) return i;
+		while (names.Count < 8) names.Add("");
+		names.Add(n); return names.Count - 1;
+	}
+}
+public static class Physics {
+	public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+	public const int DefaultRaycastLayers = -5, AllLayers = -1, IgnoreRaycastLayer = 4;
+	internal static List<Collider> Colliders() {
+		var l = new List<Collider>();
+		foreach (GameObject g in World.objects) if (g.Live) foreach (Component c in g.comps) if (c is Collider k && k.enabled) l.Add(k);
+		return l;
+	}
+	internal static bool Hit(Collider c, Ray r, float dist, out RaycastHit hit) {
+		hit = default;
+		Bounds b = c.bounds;
+		if (b.Contains(r.origin) || !b.IntersectRay(r, out float d) || d > dist) return false;
+		Vector3 p = r.GetPoint(d), n = Vector3.zero, mn = b.min, mx = b.max;
+		float best = float.MaxValue;
+		for (int i = 0; i < 3; i++) {
+			if (Mathf.Abs(p[i] - mn[i]) < best) { best = Mathf.Abs(p[i] - mn[i]); n = Vector3.zero; n[i] = -1; }
+			if (Mathf.Abs(p[i] - mx[i]) < best) { best = Mathf.Abs(p[i] - mx[i]); n = Vector3.zero; n[i] = 1; }
+		}
+		hit = new RaycastHit { point = p, normal = n, distance = d, collider = c };
+		return true;
+	}
+	public static RaycastHit[] RaycastAll(Ray r, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) {
+		var l = new List<RaycastHit>();
+		foreach (Collider c in Colliders()) if ((mask & (1 << c.go.layer)) != 0 && Hit(c, r, dist, out RaycastHit h)) l.Add(h);
+		l.Sort((a, b) => a.distance.CompareTo(b.distance));
+		return l.ToArray();
+	}
+	public static bool Raycast(Ray r, out RaycastHit hit, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) {
+		RaycastHit[] a = RaycastAll(r, dist, mask);
+		hit = a.Length > 0 ? a[0] : default;
+		return a.Length > 0;
+	}
+	public static bool Raycast(Ray r, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(r, out RaycastHit h, dist, mask);
+	public static bool Raycast(Vector3 o, Vector3 d, out RaycastHit hit, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(new Ray(o, d), out hit, dist, mask);
+	public static bool Raycast(Vector3 o, Vector3 d, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(new Ray(o, d), out RaycastHit h, dist, mask);
+	public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit, int mask = DefaultRaycastLayers) => Raycast(new Ray(a, b - a), out hit, (b - a).magnitude, mask);
+	public static bool Linecast(Vector3 a, Vector3 b, int mask = DefaultRaycastLayers) => Linecast(a, b, out RaycastHit h, mask);
+	static HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
+	static bool Body(Collider c) => c is CharacterController || c.attachedRigidbody != null;
+	internal static void Triggers() {
+		List<Collider> cs = Colliders();
+		var bs = cs.ConvertAll(c => c.bounds);
+		var now = new HashSet<(Collider, Collider)>();
+		for (int i = 0; i < cs.Count; i++) {
+			if (!cs[i].isTrigger) continue;
+			for (int j = 0; j < cs.Count; j++) {
+				Collider a = cs[i], b = cs[j];
+				if (i == j || a.go == b.go || (b.isTrigger && j < i) || !(Body(a) || Body(b)) || !bs[i].Intersects(bs[j])) continue;
+				now.Add(a.id < b.id ? (a, b) : (b, a));
+			}
+		}
+		foreach (var p in now) Send(p, pairs.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+		foreach (var p in pairs) if (!now.Contains(p) && p.Item1.go.Live && p.Item2.go.Live) Send(p, "OnTriggerExit");
+		pairs = now;
+	}
+	static void Send((Collider a, Collider b) p, string m) {
+		To(p.a, p.b, m); To(p.b, p.a, m);
+	}
+	static void To(Collider c, Collider other, string m) {
+		if (c.destroyed || other.destroyed) return;
+		GameObject g = c.go, r = c.attachedRigidbody?.go;
+		foreach (Component k in g.comps.ToArray()) if (k is MonoBehaviour b && g.Live && !b.destroyed) World.Call(b, m, other);
+		if (r != null && r != g) foreach (Component k in r.comps.ToArray()) if (k is MonoBehaviour b && r.Live && !b.destroyed) World.Call(b, m, other);
+	}
+	internal static void Reset() => pairs.Clear();
+}
+}
