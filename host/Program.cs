@@ -90,6 +90,12 @@ namespace Host
 				Console.WriteLine("no control at " + path);
 				return;
 			}
+			Collider collider = go.GetComponent<Collider>();
+			if (!go.active || (collider != null && !collider.enabled))
+			{
+				Console.WriteLine("blocked: " + path);
+				return;
+			}
 			foreach (POINTER_INFO.INPUT_EVENT evt in events)
 				control.OnInput(evt);
 			Engine.RunFrames(1);
