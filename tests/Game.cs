@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Starts the game as the host does: an empty world, a profile folder, the first scene, on to the menu.
+/// </summary>
+static class Game
+{
+	static bool registered;
+
+	// A new start; pass the folder of an earlier start to keep its profile.
+	public static string Start(string profileFolder = null)
+	{
+		if (!registered)
+		{
+			Host.Scenes.RegisterAll();
+			registered = true;
+		}
+		Engine.Reset();
+		Application.persistentDataPath = profileFolder ?? Directory.CreateTempSubdirectory("cynorex").FullName;
+		Engine.LoadScene("FirstScene");
+		for (int i = 0; i < 300 && Application.loadedLevelName != "StartMenuScene"; i++)
+			Engine.RunFrames(1);
+		return Application.persistentDataPath;
+	}
+
+	// Runs host commands (as typed at the host) and returns what the game printed meanwhile.
+	public static string Do(params string[] commands)
+	{
+		StringWriter log = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			foreach (string command in commands)
+				Host.Program.Run(command);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return log.ToString();
+	}
+}
