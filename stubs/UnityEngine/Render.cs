@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: meshes, materials, renderers, camera projection, lights, text and particles (state only)
+// Stand-in for the Unity engine: meshes, materials, renderers, camera projection, text and particles (state only)
 using System.Collections.Generic;
 namespace UnityEngine {
 public class Mesh : Object {
