@@ -19,7 +19,7 @@ namespace Host
 			Directory.CreateDirectory(Application.persistentDataPath);
 			Scenes.RegisterAll();
 			Run("load FirstScene");
-			for (int i = 0; i < 300 && Application.loadedLevelName != "StartMenuScene"; i++)
+			for (int i = 0; i < 300 && (Application.loadedLevelName != "StartMenuScene" || AVPlayerManager.playingMovie); i++)
 				Engine.RunFrames(1);
 			Engine.RunFrames(1);
 			Run("state");
@@ -61,7 +61,11 @@ namespace Host
 						Console.WriteLine("no button: " + arg);
 					Engine.RunFrames(1);
 					break;
-				case "alert": EtceteraAndroid.AnswerAlert(arg); Engine.RunFrames(1); break;
+				case "alert":
+					if (!EtceteraAndroid.AnswerAlert(arg))
+						Console.WriteLine("no alert button: " + arg);
+					Engine.RunFrames(1);
+					break;
 				case "pause": Engine.Pause(arg == "on"); Engine.RunFrames(1); break;
 				case "texts": Texts(); break;
 				case "state": State(); break;

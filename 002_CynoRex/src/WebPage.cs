@@ -16,7 +16,8 @@ public class WebPage : MonoBehaviour
 	{
 		if(OnOpen != null)
 			OnOpen();
-		opened = true;
+		// The caller's row may be destroyed at once (the free item), so a watcher of its own waits for the return.
+		new GameObject("WebPage").AddComponent<WebPage>().opened = true;
 		Application.OpenURL(UrlDictionary.GetUrl(url));
 	}
 	
@@ -24,7 +25,7 @@ public class WebPage : MonoBehaviour
 	{
 		if(pause || !opened)
 			return;
-		opened = false;
+		Destroy(gameObject);
 		if(OnClose != null)
 			OnClose();
 	}
