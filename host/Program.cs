@@ -153,6 +153,9 @@ namespace Host
 					Console.WriteLine(PathOf(text.transform) + ": " + text.Text.Replace("\n", "\\n"));
 			foreach (string label in Engine.GuiLabels())
 				Console.WriteLine("[gui] " + label);
+			foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
+				if (o is UIStateToggleBtn toggle && toggle.Text.Length > 0)
+					Console.WriteLine(PathOf(toggle.transform) + ": " + toggle.Text);
 		}
 
 		static void State()

@@ -72,7 +72,7 @@ namespace Host
 			GameObject row = Row("Equip");
 			SceneKit.Add<Equipment>(row);
 			GameObject button = SceneKit.Obj("Button", row);
-			SceneKit.Add<UIStateToggleBtn>(button);
+			SceneKit.Add<UIStateToggleBtn>(button).states = new string[] { "Equip", "Unequip" };
 			SceneKit.Add<LanguageToogleButton>(button).stateKeys = new string[] { "Equip", "Unequip" };
 			GameObject checkbox = SceneKit.Obj("Checkbox", row);
 			Art.Rendered<Checkbox>(checkbox);
