@@ -151,6 +151,9 @@ namespace Host
 			foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(SpriteText)))
 				if (o is SpriteText text)
 					Console.WriteLine(PathOf(text.transform) + ": " + text.Text.Replace("\n", "\\n"));
+			foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Checkbox)))
+				if (o is Checkbox box && box.transform.FindChild("Check") is Transform check && check.renderer.enabled)
+					Console.WriteLine(PathOf(box.transform) + ": [checked]");
 			foreach (string label in Engine.GuiLabels())
 				Console.WriteLine("[gui] " + label);
 		}
@@ -169,6 +172,8 @@ namespace Host
 				s.Append(" score=" + GameResult.Score);
 			if (UnityEngine.Object.FindObjectOfType(typeof(GameManager)) != null)
 				s.Append(" paused=" + GameManager.isPaused());
+			if (UnityEngine.Object.FindObjectOfType(typeof(MissionCompleted)) is MissionCompleted banner)
+				s.Append(" banner=" + banner.transform.position.y);
 			Console.WriteLine(s);
 		}
 	}
