@@ -19,7 +19,7 @@ namespace Host
 			Directory.CreateDirectory(Application.persistentDataPath);
 			Scenes.RegisterAll();
 			Run("load FirstScene");
-			for (int i = 0; i < 300 && Application.loadedLevelName != "StartMenuScene"; i++)
+			for (int i = 0; i < 300 && (Application.loadedLevelName != "StartMenuScene" || AVPlayerManager.playingMovie); i++)
 				Engine.RunFrames(1);
 			Engine.RunFrames(1);
 			Run("state");

@@ -18,6 +18,8 @@ static class Game
 			registered = true;
 		}
 		Engine.Reset();
+		typeof(Profile).GetField("_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		Profile.lastSaveTime = 0;
 		Application.persistentDataPath = profileFolder ?? Directory.CreateTempSubdirectory("cynorex").FullName;
 		Engine.LoadScene("FirstScene");
 		for (int i = 0; i < 300 && Application.loadedLevelName != "StartMenuScene"; i++)

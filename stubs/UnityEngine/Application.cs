@@ -1,11 +1,11 @@
-// Stand-in for the Unity engine: Application (level loading through the host's builders), Debug, PlayerPrefs, SystemInfo, Gizmos
+// Stand-in for the Unity engine: Application (level loading through the host's builders; an async load takes 60 frames), Debug, PlayerPrefs, SystemInfo, Gizmos
 using System;
 using System.Collections.Generic;
 namespace UnityEngine {
 public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5, WiiPlayer = 6, WindowsEditor = 7, IPhonePlayer = 8, PS3 = 9, XBOX360 = 10, Android = 11, NaCl = 12, LinuxPlayer = 13, FlashPlayer = 15 }
 public static class Application {
 	internal static List<(string name, Action build)> scenes = new List<(string, Action)>();
-	static string pend; static AsyncOperation pendOp;
+	static string pend; static AsyncOperation pendOp; static int pendFrames;
 	static string persist;
 	public static RuntimePlatform platform = RuntimePlatform.Android;
 	public static int targetFrameRate = -1;
@@ -26,10 +26,10 @@ public static class Application {
 	}
 	public static void LoadLevel(string name) { pend = name; pendOp = null; }
 	public static void LoadLevel(int i) => LoadLevel(i >= 0 && i < scenes.Count ? scenes[i].name : "#" + i);
-	public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return pendOp = new AsyncOperation(); }
-	public static AsyncOperation LoadLevelAsync(int i) { LoadLevel(i); return pendOp = new AsyncOperation(); }
+	public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); pendFrames = 60; return pendOp = new AsyncOperation(); }
+	public static AsyncOperation LoadLevelAsync(int i) { LoadLevel(i); pendFrames = 60; return pendOp = new AsyncOperation(); }
 	internal static void RunPendingLoad() {
-		if (pend == null) return;
+		if (pend == null || (pendOp != null && pendFrames-- > 0)) return;
 		string n = pend; AsyncOperation op = pendOp; pend = null; pendOp = null;
 		Engine.LoadScene(n);
 		if (op != null) op.done = true;
