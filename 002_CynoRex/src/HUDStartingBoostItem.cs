@@ -20,15 +20,15 @@ public class HUDStartingBoostItem : HUDConsumableItem
 
 		if(startingBoostLevel == 1 && Input.GetKeyDown(KeyCode.F2))
 		{
-			ItemEffect();
+			ConsumeItem();
 		}
 		else if(startingBoostLevel == 2 && Input.GetKeyDown(KeyCode.F3))
 		{
-			ItemEffect();
+			ConsumeItem();
 		}
 		else if(startingBoostLevel == 3 && Input.GetKeyDown(KeyCode.F4))
 		{
-			ItemEffect();
+			ConsumeItem();
 		}
 	}
 
