@@ -19,7 +19,7 @@ namespace Host
 			Directory.CreateDirectory(Application.persistentDataPath);
 			Scenes.RegisterAll();
 			Run("load FirstScene");
-			for (int i = 0; i < 300 && Application.loadedLevelName != "StartMenuScene"; i++)
+			for (int i = 0; i < 300 && (Application.loadedLevelName != "StartMenuScene" || AVPlayerManager.playingMovie); i++)
 				Engine.RunFrames(1);
 			Engine.RunFrames(1);
 			Run("state");
@@ -61,7 +61,11 @@ namespace Host
 						Console.WriteLine("no button: " + arg);
 					Engine.RunFrames(1);
 					break;
-				case "alert": EtceteraAndroid.AnswerAlert(arg); Engine.RunFrames(1); break;
+				case "alert":
+					if (!EtceteraAndroid.AnswerAlert(arg))
+						Console.WriteLine("no alert button: " + arg);
+					Engine.RunFrames(1);
+					break;
 				case "pause": Engine.Pause(arg == "on"); Engine.RunFrames(1); break;
 				case "texts": Texts(); break;
 				case "state": State(); break;
@@ -151,8 +155,14 @@ namespace Host
 			foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(SpriteText)))
 				if (o is SpriteText text)
 					Console.WriteLine(PathOf(text.transform) + ": " + text.Text.Replace("\n", "\\n"));
+			foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Checkbox)))
+				if (o is Checkbox box && box.transform.FindChild("Check") is Transform check && check.renderer.enabled)
+					Console.WriteLine(PathOf(box.transform) + ": [checked]");
 			foreach (string label in Engine.GuiLabels())
 				Console.WriteLine("[gui] " + label);
+			foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
+				if (o is UIStateToggleBtn toggle && toggle.Text.Length > 0)
+					Console.WriteLine(PathOf(toggle.transform) + ": " + toggle.Text);
 		}
 
 		static void State()
@@ -169,6 +179,8 @@ namespace Host
 				s.Append(" score=" + GameResult.Score);
 			if (UnityEngine.Object.FindObjectOfType(typeof(GameManager)) != null)
 				s.Append(" paused=" + GameManager.isPaused());
+			if (UnityEngine.Object.FindObjectOfType(typeof(MissionCompleted)) is MissionCompleted banner)
+				s.Append(" banner=" + banner.transform.position.y);
 			Console.WriteLine(s);
 		}
 	}
