@@ -84,24 +84,34 @@ public class SkillsTests
 	}
 
 	[Theory]
-	[InlineData(false)]
-	[InlineData(true)]
-	public void AttackNeutralizesEnemy(bool amulet)
+	[InlineData("glove")]
+	[InlineData("amulet")]
+	[InlineData("powerUp")]
+	public void SkillNeutralizesEnemy(string skill)
 	{
-		Play(amulet ? Equip(ItemData.ItemGroup.Amulet, 1) : null);
+		Play(skill == "amulet" ? Equip(ItemData.ItemGroup.Amulet, 1) : null);
+		if (skill == "powerUp")
+		{
+			Spawn(PickupController.Instance.powerUpPrefab, new Vector3(1, 1, 0));
+			Game.Do("run 2");
+			Assert.True(AvatarChangesManager.NaturesEssenceEnabled());
+		}
 		Enemy enemy = EnemyAhead();
-		Game.Do("tap HUD/SpecialButton");
-		if (amulet)
-			Assert.True(Character.Instance.CometMode);
-		else
+		if (skill == "glove")
 		{
 			// Pressed again while active: it does not start again, so it ends a second after the first press.
-			Game.Do("run 14", "tap HUD/SpecialButton", "run 20");
+			Game.Do("tap HUD/SpecialButton", "run 14", "tap HUD/SpecialButton", "run 20");
 			Assert.False(NaturesTouch.Instance.Activated);
+		}
+		if (skill == "amulet")
+		{
+			Game.Do("tap HUD/SpecialButton");
+			Assert.True(Character.Instance.CometMode);
 		}
 		Game.Do("run 20");
 		Assert.True(enemy.neutralized);
 		Assert.Equal(1, EnemyManager.Instance.neutralizedEnemies);
+		Assert.Equal(skill == "powerUp" ? 1 : 0, EnemyManager.Instance.neutralizedEnemiesByPowerUp);
 		Assert.Equal(3, LifeManager.Instance.lives);
 	}
 
@@ -128,7 +138,7 @@ public class SkillsTests
 
 	[Theory]
 	[InlineData(Character.Mode.Running, false, true, true)]
-	[InlineData(Character.Mode.Running, true, false, false)]
+	[InlineData(Character.Mode.Running, true, true, false)]
 	[InlineData(Character.Mode.StartingBoost, false, true, false)]
 	[InlineData(Character.Mode.Flying, false, false, false)]
 	[InlineData(Character.Mode.Transforming, false, false, false)]
