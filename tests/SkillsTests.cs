@@ -131,6 +131,9 @@ public class SkillsTests
 			Engine.RunFrames(1);
 		Assert.Equal(Character.Mode.Running, Character.Instance.mode);
 		Assert.True(Character.Instance.transform.position.x > x + 100);
+		// Count 0 (boost 1 used up, boost 2 never held): the keys do nothing.
+		Assert.DoesNotContain("Exception", Game.Do("key F2", "key F3"));
+		Assert.Equal(Character.Mode.Running, Character.Instance.mode);
 		Game.Start(Application.persistentDataPath);
 		Assert.Equal(0, Count(ItemData.ItemGroup.ExtraLife));
 		Assert.Equal(0, Count(ItemData.ItemGroup.Boost1));

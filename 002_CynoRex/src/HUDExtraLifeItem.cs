@@ -14,8 +14,8 @@ public class HUDExtraLifeItem : HUDConsumableItem
 
 		Move();
 		
-		// A known count of zero blocks the key; unset item data still lets it through.
-		if(itemData != null && itemData.count == 0)
+		// No item data (none held at the start) or a count of zero blocks the key.
+		if(itemData == null || itemData.count == 0)
 			return;
 
 		if(Input.GetKeyDown(KeyCode.F1))

@@ -14,7 +14,7 @@ public class HUDStartingBoostItem : HUDConsumableItem
 
 		Move();
 
-		if(itemData != null && itemData.count == 0)
+		if(itemData == null || itemData.count == 0)
 			return;
 
 
