@@ -14,21 +14,21 @@ public class HUDStartingBoostItem : HUDConsumableItem
 
 		Move();
 
-		if(itemData != null && itemData.count == 0)
+		if(itemData == null || itemData.count == 0)
 			return;
 
 
 		if(startingBoostLevel == 1 && Input.GetKeyDown(KeyCode.F2))
 		{
-			ItemEffect();
+			ConsumeItem();
 		}
 		else if(startingBoostLevel == 2 && Input.GetKeyDown(KeyCode.F3))
 		{
-			ItemEffect();
+			ConsumeItem();
 		}
 		else if(startingBoostLevel == 3 && Input.GetKeyDown(KeyCode.F4))
 		{
-			ItemEffect();
+			ConsumeItem();
 		}
 	}
 
