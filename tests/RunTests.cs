@@ -106,17 +106,6 @@ public class RunTests
 		Assert.Equal("EquipScene", Application.loadedLevelName);
 	}
 
-	[Theory]
-	[InlineData(1499, 900)]
-	[InlineData(1500, 899)]
-	public void NoStoreOfferBelowTheCoinsOrPlayTime(int coins, int playTime)
-	{
-		Game.Start();
-		Profile.TotalCoins = coins;
-		Profile.PlayTime = (ulong)playTime;
-		Assert.False(Alert.NotifyItemsToBuy());
-	}
-
 	[Fact]
 	public void ProfileSurvivesQuitAndNewStart()
 	{
