@@ -1,7 +1,7 @@
 // Stand-in for EZ GUI's POINTER_INFO and EZInputDelegate: the pointer event handed by ref to a control's input delegates.
 public struct POINTER_INFO
 {
-	public enum INPUT_EVENT { NO_CHANGE, PRESS, RELEASE, TAP, MOVE, MOVE_OFF, RELEASE_OFF, DRAG }
+	public enum INPUT_EVENT { PRESS, RELEASE, TAP, MOVE_OFF, RELEASE_OFF }
 
 	public INPUT_EVENT evt;
 }

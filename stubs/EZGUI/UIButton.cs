@@ -1,7 +1,7 @@
 // Stand-in for EZ GUI's UIButton: a push button with a shown control state.
 public class UIButton : AutoSpriteControlBase
 {
-	public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+	public enum CONTROL_STATE { NORMAL, ACTIVE, DISABLED }
 
 	public CONTROL_STATE controlState;
 

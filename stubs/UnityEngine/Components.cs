@@ -7,29 +7,17 @@ public class Component : Object {
 	public GameObject gameObject => go;
 	public Transform transform => go.tr;
 	public override string name { get => go.name; set => go.name = value; }
-	public string tag { get => go.tag; set => go.tag = value; }
 	public bool CompareTag(string t) => go.tag == t;
 	public bool active { get => go.active; set => go.active = value; }
-	public Component GetComponent(Type t) => go.GetComponent(t);
-	public Component GetComponent(string t) => go.GetComponent(t);
 	public T GetComponent<T>() => go.GetComponent<T>();
-	public Component[] GetComponents(Type t) => go.GetComponents(t);
 	public T[] GetComponents<T>() => go.GetComponents<T>();
-	public Component GetComponentInChildren(Type t) => go.GetComponentInChildren(t);
 	public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-	public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => go.GetComponentsInChildren(t, includeInactive);
 	public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-	public void SendMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.SendMessage(m, arg, o);
-	public void SendMessage(string m, SendMessageOptions o) => go.SendMessage(m, null, o);
-	public void BroadcastMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(m, arg, o);
-	public void BroadcastMessage(string m, SendMessageOptions o) => go.BroadcastMessage(m, null, o);
-	public void SendMessageUpwards(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.SendMessageUpwards(m, arg, o);
 	public Renderer renderer => go.renderer;
 	public Collider collider => go.collider;
 	public Rigidbody rigidbody => go.rigidbody;
 	public Animation animation => go.animation;
 	public AudioSource audio => go.audio;
-	public Camera camera => go.camera;
 }
 public class Behaviour : Component {
 	internal bool en = true;
@@ -38,7 +26,6 @@ public class Behaviour : Component {
 public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 public class MonoBehaviour : Behaviour {
 	internal bool wasAwoken, isLive, wasStarted, isPending;
-	public bool useGUILayout = true;
 	public static void print(object m) => Debug.Log(m);
 	public void Invoke(string m, float t) => World.invokes.Add(new World.Inv { b = this, m = m, at = Time.time + t });
 	public void InvokeRepeating(string m, float t, float rate) => World.invokes.Add(new World.Inv { b = this, m = m, at = Time.time + t, rate = rate });
@@ -56,7 +43,6 @@ public class MonoBehaviour : Behaviour {
 	}
 	public void StopCoroutine(string m) { foreach (var c in World.coroutines) if (c.owner == this && c.name == m) c.done = true; }
 	public void StopCoroutine(IEnumerator e) { foreach (var c in World.coroutines) if (c.owner == this && c.e == e) c.done = true; }
-	public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
 	public void StopAllCoroutines() { foreach (var c in World.coroutines) if (c.owner == this) c.done = true; }
 }
 }

@@ -15,19 +15,13 @@ public sealed class GameObject : Object {
 		tr = new Transform();
 		World.Attach(this, tr);
 	}
-	public GameObject(string name, params Type[] components) : this(name) { foreach (Type t in components) AddComponent(t); }
 	internal bool Live => act && !prefab && !destroyed;
 	public Transform transform => tr;
 	public GameObject gameObject => this;
 	public bool active { get => act; set { if (act == value) return; act = value; World.ActiveChanged(this); } }
-	public bool activeSelf => act;
-	public bool activeInHierarchy => Live;
-	public void SetActive(bool v) => active = v;
 	public void SetActiveRecursively(bool v) { active = v; foreach (Transform k in tr.kids.ToArray()) k.gameObject.SetActiveRecursively(v); }
-	public bool CompareTag(string t) => tag == t;
 
 	public Component GetComponent(Type t) { foreach (Component c in comps) if (t.IsInstanceOfType(c)) return c; return null; }
-	public Component GetComponent(string t) { foreach (Component c in comps) if (c.GetType().Name == t) return c; return null; }
 	public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 	public Component[] GetComponents(Type t) => comps.FindAll(t.IsInstanceOfType).ToArray();
 	public T[] GetComponents<T>() { var l = new List<T>(); foreach (Component c in comps) if (c is T x) l.Add(x); return l.ToArray(); }
@@ -49,7 +43,6 @@ public sealed class GameObject : Object {
 		if (c is MonoBehaviour b && Live) World.Wake(b);
 		return c;
 	}
-	public Component AddComponent(string t) => AddComponent(World.TypeByName(t));
 	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
 	public void SendMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
@@ -57,14 +50,9 @@ public sealed class GameObject : Object {
 		if (act && !destroyed) foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) got |= World.Call(b, m, arg, true);
 		if (!got && o == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + m + " has no receiver!");
 	}
-	public void SendMessage(string m, SendMessageOptions o) => SendMessage(m, null, o);
 	public void BroadcastMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
 		SendMessage(m, arg, SendMessageOptions.DontRequireReceiver);
 		foreach (Transform k in tr.kids.ToArray()) k.gameObject.BroadcastMessage(m, arg, SendMessageOptions.DontRequireReceiver);
-	}
-	public void BroadcastMessage(string m, SendMessageOptions o) => BroadcastMessage(m, null, o);
-	public void SendMessageUpwards(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
-		for (Transform t = tr; t != null; t = t.par) t.gameObject.SendMessage(m, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public static GameObject Find(string path) {
@@ -77,15 +65,11 @@ public sealed class GameObject : Object {
 		foreach (GameObject g in World.objects) if (g.Live && g.name == path) return g;
 		return null;
 	}
-	public static GameObject FindWithTag(string tag) { foreach (GameObject g in World.objects) if (g.Live && g.tag == tag) return g; return null; }
-	public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-	public static GameObject[] FindGameObjectsWithTag(string tag) => World.objects.FindAll(g => g.Live && g.tag == tag).ToArray();
 
 	public Renderer renderer => GetComponent<Renderer>();
 	public Collider collider => GetComponent<Collider>();
 	public Rigidbody rigidbody => GetComponent<Rigidbody>();
 	public Animation animation => GetComponent<Animation>();
 	public AudioSource audio => GetComponent<AudioSource>();
-	public Camera camera => GetComponent<Camera>();
 }
 }

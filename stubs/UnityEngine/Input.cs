@@ -1,12 +1,12 @@
 // Stand-in for the Unity engine: Input (keys and touches queued by the host for one frame), Screen
 using System.Collections.Generic;
 namespace UnityEngine {
-public enum KeyCode { None=0, Backspace=8, Tab=9, Clear=12, Return=13, Pause=19, Escape=27, Space=32, Exclaim=33, DoubleQuote=34, Hash=35, Dollar=36, Ampersand=38, Quote=39, LeftParen=40, RightParen=41, Asterisk=42, Plus=43, Comma=44, Minus=45, Period=46, Slash=47, Alpha0=48, Alpha1=49, Alpha2=50, Alpha3=51, Alpha4=52, Alpha5=53, Alpha6=54, Alpha7=55, Alpha8=56, Alpha9=57, Colon=58, Semicolon=59, Less=60, Equals=61, Greater=62, Question=63, At=64, LeftBracket=91, Backslash=92, RightBracket=93, Caret=94, Underscore=95, BackQuote=96, A=97, B=98, C=99, D=100, E=101, F=102, G=103, H=104, I=105, J=106, K=107, L=108, M=109, N=110, O=111, P=112, Q=113, R=114, S=115, T=116, U=117, V=118, W=119, X=120, Y=121, Z=122, Delete=127, Keypad0=256, Keypad1=257, Keypad2=258, Keypad3=259, Keypad4=260, Keypad5=261, Keypad6=262, Keypad7=263, Keypad8=264, Keypad9=265, KeypadPeriod=266, KeypadDivide=267, KeypadMultiply=268, KeypadMinus=269, KeypadPlus=270, KeypadEnter=271, KeypadEquals=272, UpArrow=273, DownArrow=274, RightArrow=275, LeftArrow=276, Insert=277, Home=278, End=279, PageUp=280, PageDown=281, F1=282, F2=283, F3=284, F4=285, F5=286, F6=287, F7=288, F8=289, F9=290, F10=291, F11=292, F12=293, F13=294, F14=295, F15=296, RightShift=303, LeftShift=304, RightControl=305, LeftControl=306, RightAlt=307, LeftAlt=308, Menu=319, Mouse0=323, Mouse1=324, Mouse2=325, Mouse3=326, Mouse4=327, Mouse5=328, Mouse6=329 }
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
+public enum KeyCode { Return=13, Escape=27, Space=32, A=97, KeypadEnter=271, F1=282, F2=283, F3=284, F4=285 }
+public enum TouchPhase { Began }
+public enum DeviceOrientation { LandscapeLeft, LandscapeRight }
+public enum ScreenOrientation { LandscapeLeft }
 public struct Touch {
-	public int fingerId, tapCount; public Vector2 position, deltaPosition; public float deltaTime; public TouchPhase phase;
+	public int tapCount; public Vector2 position; public TouchPhase phase;
 }
 public static class Input {
 	internal static HashSet<KeyCode> queued = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>();
@@ -21,36 +21,13 @@ public static class Input {
 	internal static void Reset() { queued.Clear(); keys.Clear(); queuedTouches.Clear(); now = new Touch[0]; }
 	public static bool GetKeyDown(KeyCode k) => keys.Contains(k);
 	public static bool GetKey(KeyCode k) => keys.Contains(k);
-	public static bool GetKeyUp(KeyCode k) => false;
-	public static bool GetKeyDown(string k) => keys.Contains(Code(k));
-	public static bool GetKey(string k) => keys.Contains(Code(k));
-	static KeyCode Code(string k) => k == "space" ? KeyCode.Space : k == "return" || k == "enter" ? KeyCode.Return : k == "escape" ? KeyCode.Escape : System.Enum.TryParse(k, true, out KeyCode c) ? c : KeyCode.None;
-	public static bool GetButtonDown(string b) => false;
-	public static bool GetButton(string b) => false;
-	public static bool GetButtonUp(string b) => false;
-	public static float GetAxis(string a) => 0;
-	public static float GetAxisRaw(string a) => 0;
-	public static bool GetMouseButtonDown(int b) => b == 0 && now.Length > 0;
-	public static bool GetMouseButton(int b) => b == 0 && now.Length > 0;
-	public static bool GetMouseButtonUp(int b) => false;
-	public static Vector3 mousePosition => mouse;
-	public static bool anyKeyDown => keys.Count > 0 || now.Length > 0;
-	public static bool anyKey => anyKeyDown;
-	public static int touchCount => now.Length;
 	public static Touch[] touches => (Touch[])now.Clone();
 	public static Touch GetTouch(int i) => now[i];
-	public static bool multiTouchEnabled = true;
-	public static Vector3 acceleration => new Vector3(0, 0, -1);
 	public static DeviceOrientation deviceOrientation => DeviceOrientation.LandscapeLeft;
 }
 public static class Screen {
-	public static int width = 800, height = 480, sleepTimeout = -2;
-	public static float dpi = 160;
+	public static int width = 800, height = 480;
 	public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-	public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true, showCursor = true, lockCursor, fullScreen = true;
 	public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
-	public static Resolution[] resolutions => new[] { currentResolution };
-	public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 }
-public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 }

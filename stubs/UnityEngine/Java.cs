@@ -8,13 +8,6 @@ public class AndroidJavaObject : IDisposable {
 	const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 	internal AndroidJavaObject(object o) { obj = o; type = o.GetType(); }
 	private protected AndroidJavaObject(string className, bool isClass) { type = Lookup(className); }
-	public AndroidJavaObject(string className, params object[] args) : this(className, true) {
-		if (type == null) return;
-		object[] a = Unwrap(args);
-		foreach (ConstructorInfo c in type.GetConstructors(All))
-			if (c.GetParameters().Length == a.Length) { obj = c.Invoke(Fit(c.GetParameters(), a)); return; }
-		Debug.LogError("AndroidJavaObject: no constructor of " + className + " with " + a.Length + " arguments");
-	}
 	static Type Lookup(string n) {
 		string cs = n.Replace('/', '.').Replace('$', '+');
 		foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) { Type t = a.GetType(cs); if (t != null) return t; }
@@ -52,12 +45,6 @@ public class AndroidJavaObject : IDisposable {
 		Debug.LogError("java.lang.NoSuchFieldError: " + type.FullName + "." + n);
 		return null;
 	}
-	void SetField(bool stat, string n, object v) {
-		if (type == null) return;
-		v = v is AndroidJavaObject j ? j.obj : v;
-		FieldInfo f = type.GetField(n, All);
-		if (f != null) f.SetValue(stat ? null : obj, v); else type.GetProperty(n, All)?.SetValue(stat ? null : obj, v);
-	}
 	static T Conv<T>(object r) {
 		if (r == null) return default;
 		if (typeof(T) == typeof(AndroidJavaObject) || typeof(T) == typeof(AndroidJavaClass)) return (T)(object)(r as AndroidJavaObject ?? new AndroidJavaObject(r));
@@ -67,12 +54,7 @@ public class AndroidJavaObject : IDisposable {
 	public T Call<T>(string m, params object[] args) => Conv<T>(Invoke(false, m, args));
 	public void CallStatic(string m, params object[] args) => Invoke(true, m, args);
 	public T CallStatic<T>(string m, params object[] args) => Conv<T>(Invoke(true, m, args));
-	public T Get<T>(string f) => Conv<T>(Field(false, f));
-	public void Set<T>(string f, T v) => SetField(false, f, v);
 	public T GetStatic<T>(string f) => Conv<T>(Field(true, f));
-	public void SetStatic<T>(string f, T v) => SetField(true, f, v);
-	public IntPtr GetRawObject() => IntPtr.Zero;
-	public IntPtr GetRawClass() => IntPtr.Zero;
 	public void Dispose() { }
 }
 public class AndroidJavaClass : AndroidJavaObject {

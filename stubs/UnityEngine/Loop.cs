@@ -8,19 +8,12 @@ public static class Time {
 	internal const float Frame = 1f / 30;
 	public static float timeScale = 1;
 	public static float deltaTime => Frame * timeScale;
-	public static float smoothDeltaTime => deltaTime;
-	public static float fixedDeltaTime { get => Frame * timeScale; set { } }
 	public static float time { get; internal set; }
-	public static float fixedTime => time;
 	public static float realtimeSinceStartup { get; internal set; }
-	public static float timeSinceLevelLoad => time - World.levelTime;
 	public static int frameCount { get; internal set; }
-	public static int captureFramerate;
 }
 public class YieldInstruction { }
 public sealed class WaitForSeconds : YieldInstruction { internal float s; public WaitForSeconds(float seconds) { s = seconds; } }
-public sealed class WaitForEndOfFrame : YieldInstruction { }
-public sealed class WaitForFixedUpdate : YieldInstruction { }
 public sealed class Coroutine : YieldInstruction {
 	internal IEnumerator e; internal MonoBehaviour owner; internal string name; internal bool done;
 	internal object wait; internal int frame; internal float until;
@@ -28,9 +21,6 @@ public sealed class Coroutine : YieldInstruction {
 public class AsyncOperation : YieldInstruction {
 	internal bool done;
 	public bool isDone => done;
-	public float progress => done ? 1 : 0;
-	public int priority;
-	public bool allowSceneActivation = true;
 }
 static class World {
 	internal static List<GameObject> objects = new List<GameObject>();
@@ -92,16 +82,6 @@ static class World {
 			if (t == typeof(GameObject) || t == typeof(Object)) yield return g;
 			foreach (Component c in g.comps) if (t.IsInstanceOfType(c)) yield return c;
 		}
-	}
-	static Dictionary<string, Type> types = new Dictionary<string, Type>();
-	internal static Type TypeByName(string n) {
-		if (types.TryGetValue(n, out Type r)) return r;
-		foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
-			Type t = a.GetType(n);
-			if (t == null) try { foreach (Type x in a.GetTypes()) if (x.Name == n) { t = x; break; } } catch (ReflectionTypeLoadException) { }
-			if (t != null) return types[n] = t;
-		}
-		return null;
 	}
 
 	static Dictionary<(Type, string), MethodInfo> cache = new Dictionary<(Type, string), MethodInfo>();

@@ -3,10 +3,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 namespace UnityEngine {
-public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-public class AnimationClip : Object { public float length, frameRate = 30; public WrapMode wrapMode; }
+public class AnimationClip : Object { public float length; public WrapMode wrapMode; }
 [Serializable]
 public class AnimationState {
 	public string name; public AnimationClip clip;
@@ -14,31 +14,21 @@ public class AnimationState {
 	public bool enabled;
 	public int layer;
 	public WrapMode wrapMode;
-	public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
 }
 public class Animation : Behaviour, IEnumerable {
 	List<AnimationState> states = new List<AnimationState>();
-	public AnimationClip clip;
-	public bool playAutomatically = true, animatePhysics;
 	public WrapMode wrapMode;
 	public AnimationState this[string n] { get { AnimationState s = states.Find(x => x.name == n); if (s == null) states.Add(s = new AnimationState { name = n, wrapMode = wrapMode }); return s; } }
 	public void AddClip(AnimationClip c, string n) { AnimationState s = this[n]; s.clip = c; s.length = c.length; s.wrapMode = c.wrapMode; }
-	public void RemoveClip(string n) => states.RemoveAll(x => x.name == n);
-	public int GetClipCount() => states.Count;
 	public bool isPlaying => states.Exists(s => s.enabled);
-	public bool IsPlaying(string n) => states.Exists(s => s.name == n && s.enabled);
-	public bool Play() => clip != null ? Play(clip.name) : states.Count > 0 && Play(states[0].name);
-	public bool Play(PlayMode m) => Play();
 	public bool Play(string n, PlayMode m = PlayMode.StopSameLayer) {
 		AnimationState s = this[n];
 		foreach (AnimationState o in states) if (o != s && (m == PlayMode.StopAll || o.layer == s.layer)) o.enabled = false;
 		s.enabled = true; s.time = 0; s.weight = 1;
 		return true;
 	}
-	public void CrossFade(string n, float fade = 0.3f, PlayMode m = PlayMode.StopSameLayer) => Play(n, m);
 	public AnimationState PlayQueued(string n, QueueMode q = QueueMode.CompleteOthers, PlayMode m = PlayMode.StopSameLayer) { if (q == QueueMode.PlayNow || !isPlaying) Play(n, m); return this[n]; }
 	public AnimationState CrossFadeQueued(string n, float fade = 0.3f, QueueMode q = QueueMode.CompleteOthers, PlayMode m = PlayMode.StopSameLayer) => PlayQueued(n, q, m);
-	public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0; } }
 	public void Stop(string n) { AnimationState s = this[n]; s.enabled = false; s.time = 0; }
 	public IEnumerator GetEnumerator() => states.ToArray().GetEnumerator();
 	internal void Tick() {
@@ -50,27 +40,15 @@ public class Animation : Behaviour, IEnumerable {
 		}
 	}
 }
-public class AudioClip : Object { public float length; public int samples, frequency = 44100, channels = 1; public bool isReadyToPlay = true; }
+public class AudioClip : Object { }
 public class AudioSource : Behaviour {
 	bool playing;
 	public AudioClip clip;
-	public float volume = 1, pitch = 1, time, panLevel = 1, minDistance = 1, maxDistance = 500;
-	public bool loop, mute, playOnAwake = true, ignoreListenerVolume;
+	public float time;
 	public bool isPlaying => playing;
-	public AudioClip lastOneShot { get; private set; }
 	public void Play() { playing = true; time = 0; }
-	public void Play(ulong delay) => Play();
 	public void Stop() { playing = false; time = 0; }
-	public void Pause() => playing = false;
-	public void PlayOneShot(AudioClip c, float volumeScale = 1) => lastOneShot = c;
 }
-public static class AudioListener { public static float volume = 1; public static bool pause; }
-public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
-public static class Handheld {
-	public static bool PlayFullScreenMovie(string path, Color bg = default, FullScreenMovieControlMode c = FullScreenMovieControlMode.Full, FullScreenMovieScalingMode s = FullScreenMovieScalingMode.AspectFit) {
-		Debug.Log("[movie] " + path);
-		return true;
-	}
-}
+public static class AudioListener { public static float volume = 1; }
+public enum FullScreenMovieControlMode { Hidden }
 }

@@ -10,8 +10,6 @@ public class Object {
 	internal bool destroyed;
 	string nm = "";
 	public virtual string name { get => nm; set => nm = value; }
-	public HideFlags hideFlags;
-	public int GetInstanceID() => id;
 	public override string ToString() => name + " (" + GetType().FullName + ")";
 	public override bool Equals(object o) => ReferenceEquals(this, o) || o == null && destroyed;
 	public override int GetHashCode() => id;
@@ -23,8 +21,6 @@ public class Object {
 	public static void Destroy(Object o) => Destroy(o, 0);
 	public static void Destroy(Object o, float t) { if (!Dead(o)) World.destroyQueue.Add((o, Time.time + t)); }
 	public static void DestroyImmediate(Object o) => World.DestroyNow(o);
-	public static void DestroyImmediate(Object o, bool allowAssets) => World.DestroyNow(o);
-	public static void DestroyObject(Object o, float t = 0) => Destroy(o, t);
 	public static void DontDestroyOnLoad(Object o) {
 		GameObject g = o as GameObject ?? (o as Component)?.gameObject;
 		if (g != null) g.transform.root.gameObject.keep = true;
@@ -32,11 +28,7 @@ public class Object {
 
 	public static Object FindObjectOfType(Type t) { foreach (Object o in World.Find(t)) return o; return null; }
 	public static Object[] FindObjectsOfType(Type t) { var l = new List<Object>(World.Find(t)); Array a = Array.CreateInstance(t, l.Count); for (int i = 0; i < a.Length; i++) a.SetValue(l[i], i); return (Object[])a; }
-	public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-	public static T[] FindObjectsOfType<T>() where T : Object { var l = new List<T>(); foreach (Object o in World.Find(typeof(T))) l.Add((T)o); return l.ToArray(); }
 
-	public static Object Instantiate(Object o) => Clone(o, null, Quaternion.identity);
-	public static Object Instantiate(Object o, Vector3 pos, Quaternion rot) => Clone(o, pos, rot);
 	public static T Instantiate<T>(T o) where T : Object => (T)Clone(o, null, Quaternion.identity);
 	public static T Instantiate<T>(T o, Vector3 pos, Quaternion rot) where T : Object => (T)Clone(o, pos, rot);
 
@@ -116,10 +108,8 @@ public class Object {
 		return d;
 	}
 }
-public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
 public class ScriptableObject : Object {
 	public static ScriptableObject CreateInstance(Type t) => (ScriptableObject)Activator.CreateInstance(t, true);
-	public static ScriptableObject CreateInstance(string t) => CreateInstance(World.TypeByName(t));
 	public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
 }
 public class TextAsset : Object {
@@ -143,16 +133,7 @@ public static class Resources {
 		t.name = System.IO.Path.GetFileNameWithoutExtension(f);
 		return registered[path] = t;
 	}
-	public static Object Load(string path, Type t) { Object o = Load(path); return o != null && t.IsInstanceOfType(o) ? o : null; }
-	public static T Load<T>(string path) where T : Object => Load(path) as T;
-	public static Object[] LoadAll(string path) { var l = new List<Object>(); foreach (var kv in registered) if (kv.Key.StartsWith(path)) l.Add(kv.Value); return l.ToArray(); }
-	public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { done = true };
 }
 [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type a, Type b) { } }
-[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
-[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-[AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string s) { } }
-[AttributeUsage(AttributeTargets.Field)] public class Multiline : Attribute { public Multiline() { } public Multiline(int l) { } }
 }

@@ -2,9 +2,8 @@
 using System;
 using System.Collections.Generic;
 namespace UnityEngine {
-public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+public enum CollisionFlags { None = 0, Below = 4 }
+public enum RigidbodyConstraints { FreezeAll = 126 }
 public class Collider : Component {
 	public bool enabled = true;
 	public bool isTrigger;
@@ -26,16 +25,13 @@ public class SphereCollider : Collider {
 	public override Bounds bounds => Box(center, Vector3.one * radius * 2);
 }
 public class MeshCollider : Collider {
-	public Mesh sharedMesh; public bool convex, smoothSphereCollisions;
+	public Mesh sharedMesh;
 	public override Bounds bounds => sharedMesh == null ? base.bounds : Box(sharedMesh.bounds.center, sharedMesh.bounds.size);
 }
 public class CharacterController : Collider {
-	public Vector3 center; public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
-	public bool detectCollisions = true;
+	public Vector3 center; public float radius = 0.5f, height = 2, stepOffset = 0.3f;
 	bool grounded; Vector3 vel; CollisionFlags flags;
 	public bool isGrounded => grounded;
-	public Vector3 velocity => vel;
-	public CollisionFlags collisionFlags => flags;
 	public override Bounds bounds => Box(center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2));
 	public CollisionFlags Move(Vector3 m) {
 		Transform t = transform;
@@ -59,30 +55,15 @@ public class CharacterController : Collider {
 	}
 }
 public class Rigidbody : Component {
-	public bool isKinematic, useGravity = true, freezeRotation, detectCollisions = true;
-	public Vector3 velocity, angularVelocity, centerOfMass;
-	public float mass = 1, drag, angularDrag = 0.05f;
+	public bool isKinematic, useGravity = true;
+	public float mass = 1;
 	public RigidbodyConstraints constraints;
-	public Vector3 position { get => transform.position; set => transform.position = value; }
-	public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-	public void MovePosition(Vector3 p) => transform.position = p;
-	public void MoveRotation(Quaternion r) => transform.rotation = r;
-	public void AddForce(Vector3 f, ForceMode m = ForceMode.Force) => velocity += m == ForceMode.Force ? f / mass * Time.deltaTime : m == ForceMode.Impulse ? f / mass : m == ForceMode.Acceleration ? f * Time.deltaTime : f;
-	public void AddForce(float x, float y, float z, ForceMode m = ForceMode.Force) => AddForce(new Vector3(x, y, z), m);
-	public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-	public void WakeUp() { }
-	public bool IsSleeping() => velocity == Vector3.zero;
 }
 public struct RaycastHit {
 	public Vector3 point, normal; public float distance; public Collider collider;
-	public Transform transform => collider?.transform;
-	public Rigidbody rigidbody => collider?.attachedRigidbody;
 }
 public struct LayerMask {
 	static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water" };
-	public int value;
-	public static implicit operator int(LayerMask m) => m.value;
-	public static implicit operator LayerMask(int v) => new LayerMask { value = v };
 	public static int NameToLayer(string n) {
 		int i = names.IndexOf(n);
 		if (i >= 0) return i;
@@ -91,8 +72,7 @@ public struct LayerMask {
 	}
 }
 public static class Physics {
-	public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-	public const int DefaultRaycastLayers = -5, AllLayers = -1, IgnoreRaycastLayer = 4;
+	public const int DefaultRaycastLayers = -5;
 	internal static List<Collider> Colliders() {
 		var l = new List<Collider>();
 		foreach (GameObject g in World.objects) if (g.Live) foreach (Component c in g.comps) if (c is Collider k && k.enabled) l.Add(k);
@@ -122,11 +102,7 @@ public static class Physics {
 		hit = a.Length > 0 ? a[0] : default;
 		return a.Length > 0;
 	}
-	public static bool Raycast(Ray r, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(r, out RaycastHit h, dist, mask);
-	public static bool Raycast(Vector3 o, Vector3 d, out RaycastHit hit, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(new Ray(o, d), out hit, dist, mask);
-	public static bool Raycast(Vector3 o, Vector3 d, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(new Ray(o, d), out RaycastHit h, dist, mask);
 	public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit, int mask = DefaultRaycastLayers) => Raycast(new Ray(a, b - a), out hit, (b - a).magnitude, mask);
-	public static bool Linecast(Vector3 a, Vector3 b, int mask = DefaultRaycastLayers) => Linecast(a, b, out RaycastHit h, mask);
 	static HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
 	static bool Body(Collider c) => c is CharacterController || c.attachedRigidbody != null;
 	internal static void Triggers() {

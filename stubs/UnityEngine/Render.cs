@@ -3,24 +3,15 @@ using System.Collections.Generic;
 namespace UnityEngine {
 public class Mesh : Object {
 	Vector3[] v = new Vector3[0];
-	public Vector3[] normals = new Vector3[0];
-	public Vector2[] uv = new Vector2[0], uv2 = new Vector2[0];
-	public Color[] colors = new Color[0];
-	public int[] triangles = new int[0];
 	public Bounds bounds;
 	public Vector3[] vertices { get => (Vector3[])v.Clone(); set { v = (Vector3[])value.Clone(); RecalculateBounds(); } }
-	public int vertexCount => v.Length;
 	public void RecalculateBounds() { bounds = default; if (v.Length > 0) { bounds = new Bounds(v[0], Vector3.zero); foreach (Vector3 p in v) bounds.Encapsulate(p); } }
-	public void RecalculateNormals() { normals = new Vector3[v.Length]; }
-	public void Clear() { v = new Vector3[0]; triangles = new int[0]; uv = new Vector2[0]; bounds = default; }
-	public int[] GetTriangles(int sub) => triangles;
-	public void SetTriangles(int[] t, int sub) => triangles = t;
 }
 public class MeshFilter : Component {
 	public Mesh sharedMesh;
 	public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
 }
-public class Texture : Object { public int width, height; }
+public class Texture : Object { }
 public class Shader : Object { public static Shader Find(string n) => new Shader { name = n }; }
 public class Material : Object {
 	Dictionary<string, Color> cols = new Dictionary<string, Color>();
@@ -37,29 +28,16 @@ public class Material : Object {
 	}
 	public Material() { }
 	public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-	public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-	public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
-	public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
 	public Color GetColor(string n) => cols.TryGetValue(n, out Color c) ? c : Color.white;
 	public void SetColor(string n, Color c) => cols[n] = c;
-	public float GetFloat(string n) => floats.TryGetValue(n, out float f) ? f : 0;
-	public void SetFloat(string n, float f) => floats[n] = f;
-	public Texture GetTexture(string n) => texs.TryGetValue(n, out Texture t) ? t : null;
-	public void SetTexture(string n, Texture t) => texs[n] = t;
-	public Vector2 GetTextureOffset(string n) => offs.TryGetValue(n, out Vector2 v) ? v : Vector2.zero;
 	public void SetTextureOffset(string n, Vector2 v) => offs[n] = v;
-	public Vector2 GetTextureScale(string n) => scales.TryGetValue(n, out Vector2 v) ? v : Vector2.one;
-	public void SetTextureScale(string n, Vector2 v) => scales[n] = v;
-	public bool HasProperty(string n) => true;
 }
 public class Renderer : Component {
-	public bool enabled = true, castShadows = true, receiveShadows = true;
-	public int lightmapIndex = -1;
+	public bool enabled = true;
 	Material[] mats = new Material[0];
 	int instFor;
 	Material[] M { get { if (mats.Length == 0) mats = new[] { new Material { name = "Default-Diffuse" } }; return mats; } }
 	public Material sharedMaterial { get => M[0]; set { M[0] = value; } }
-	public Material[] sharedMaterials { get => (Material[])M.Clone(); set => mats = (Material[])value.Clone(); }
 	public Material material { get => materials[0]; set { sharedMaterial = value; instFor = id; } }
 	public Material[] materials {
 		get {
@@ -68,7 +46,6 @@ public class Renderer : Component {
 		}
 		set { mats = (Material[])value.Clone(); instFor = id; }
 	}
-	public bool isVisible => enabled && go.Live;
 	public virtual Bounds bounds { get { Mesh m = GetComponent<MeshFilter>()?.sharedMesh; return m == null ? new Bounds(transform.position, Vector3.zero) : MeshBounds(m); } }
 	internal Bounds MeshBounds(Mesh m) {
 		Bounds b = new Bounds(transform.TransformPoint(m.bounds.center), Vector3.zero);
@@ -78,21 +55,16 @@ public class Renderer : Component {
 }
 public class MeshRenderer : Renderer { }
 public class SkinnedMeshRenderer : Renderer {
-	public Mesh sharedMesh; public Transform[] bones = new Transform[0]; public bool updateWhenOffscreen;
+	public Mesh sharedMesh;
 	public override Bounds bounds => sharedMesh == null ? base.bounds : MeshBounds(sharedMesh);
 }
-public class TrailRenderer : Renderer { public float time = 5, startWidth = 1, endWidth = 1; public bool autodestruct; }
-public class ParticleAnimator : Component { public bool autodestruct; public float sizeGrow; public Color[] colorAnimation = new Color[5]; }
-public class TextMesh : Component { public string text = ""; public Color color = Color.white; public float characterSize = 1; }
-public static class RenderSettings { public static bool fog; public static Color fogColor = Color.gray, ambientLight = Color.gray; public static float fogDensity = 0.01f, fogStartDistance, fogEndDistance = 300; }
-public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+public class TrailRenderer : Renderer { public float time = 5; }
+public class ParticleAnimator : Component { public float sizeGrow; public Color[] colorAnimation = new Color[5]; }
+public class TextMesh : Component { }
+public static class RenderSettings { public static bool fog; }
 public class Camera : Behaviour {
-	public float fieldOfView = 60, orthographicSize = 5, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+	public float fieldOfView = 60, orthographicSize = 5;
 	public bool orthographic;
-	public Color backgroundColor = Color.blue;
-	public int cullingMask = -1;
-	public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-	public Rect rect = new Rect(0, 0, 1, 1);
 	public static Camera main {
 		get {
 			Camera first = null;
@@ -100,11 +72,7 @@ public class Camera : Behaviour {
 			return first;
 		}
 	}
-	public static Camera current => main;
-	public static Camera[] allCameras { get { var l = new List<Camera>(); foreach (Object o in World.Find(typeof(Camera))) l.Add((Camera)o); return l.ToArray(); } }
 	public float aspect => (float)Screen.width / Screen.height;
-	public int pixelWidth => Screen.width; public int pixelHeight => Screen.height;
-	public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
 	Vector2 Half(float z) { float h = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z; return new Vector2(h * aspect, h); }
 	public Vector3 WorldToViewportPoint(Vector3 p) {
 		Vector3 v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
@@ -115,12 +83,6 @@ public class Camera : Behaviour {
 		Vector2 h = Half(p.z);
 		return transform.position + transform.rotation * new Vector3((p.x - 0.5f) * 2 * h.x, (p.y - 0.5f) * 2 * h.y, p.z);
 	}
-	public Vector3 WorldToScreenPoint(Vector3 p) { Vector3 v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
 	public Vector3 ScreenToWorldPoint(Vector3 p) => ViewportToWorldPoint(new Vector3(p.x / Screen.width, p.y / Screen.height, p.z));
-	public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
-	public Vector3 ViewportToScreenPoint(Vector3 p) => new Vector3(p.x * Screen.width, p.y * Screen.height, p.z);
-	public Ray ViewportPointToRay(Vector3 p) { Vector3 o = orthographic ? ViewportToWorldPoint(new Vector3(p.x, p.y, 0)) : transform.position; return new Ray(o, ViewportToWorldPoint(new Vector3(p.x, p.y, 1)) - o); }
-	public Ray ScreenPointToRay(Vector3 p) => ViewportPointToRay(ScreenToViewportPoint(p));
-	public void Render() { }
 }
 }

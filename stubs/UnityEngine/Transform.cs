@@ -2,7 +2,7 @@
 using System.Collections;
 using System.Collections.Generic;
 namespace UnityEngine {
-public enum Space { World, Self }
+public enum Space { Self }
 public class Transform : Component, IEnumerable {
 	internal Transform par;
 	internal List<Transform> kids = new List<Transform>();
@@ -11,17 +11,11 @@ public class Transform : Component, IEnumerable {
 	public Vector3 localPosition { get => lp; set => lp = value; }
 	public Quaternion localRotation { get => lr; set => lr = value; }
 	public Vector3 localScale { get => ls; set => ls = value; }
-	public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 	public Vector3 position { get => par == null ? lp : par.TransformPoint(lp); set => lp = par == null ? value : par.InverseTransformPoint(value); }
 	public Quaternion rotation { get => par == null ? lr : par.rotation * lr; set => lr = par == null ? value : Quaternion.Inverse(par.rotation) * value; }
-	public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 	public Vector3 lossyScale => par == null ? ls : Vector3.Scale(par.lossyScale, ls);
-	public Vector3 right => rotation * Vector3.right;
-	public Vector3 up => rotation * Vector3.up;
-	public Vector3 forward => rotation * Vector3.forward;
 	public Matrix4x4 localToWorldMatrix { get { Vector3 o = TransformPoint(Vector3.zero); return new Matrix4x4 { o = o, x = TransformPoint(Vector3.right) - o, y = TransformPoint(Vector3.up) - o, z = TransformPoint(Vector3.forward) - o }; } }
 	public Transform parent { get => par; set => SetParent(value, true); }
-	public void SetParent(Transform p) => SetParent(p, true);
 	public void SetParent(Transform p, bool keepWorld) {
 		Vector3 wp = position, sc = lossyScale; Quaternion wr = rotation;
 		par?.kids.Remove(this);
@@ -35,7 +29,6 @@ public class Transform : Component, IEnumerable {
 	public int childCount => kids.Count;
 	public Transform GetChild(int i) => kids[i];
 	public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.par) if (t == p) return true; return false; }
-	public void DetachChildren() { foreach (Transform k in kids.ToArray()) k.parent = null; }
 	public Transform Find(string path) {
 		Transform t = this;
 		foreach (string n in path.Split('/')) {
@@ -50,22 +43,10 @@ public class Transform : Component, IEnumerable {
 	public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 	static Vector3 Div(Vector3 a, Vector3 b) => new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
 	public Vector3 TransformPoint(Vector3 p) { Vector3 v = lp + lr * Vector3.Scale(ls, p); return par == null ? v : par.TransformPoint(v); }
-	public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 	public Vector3 InverseTransformPoint(Vector3 p) { Vector3 v = par == null ? p : par.InverseTransformPoint(p); return Div(Quaternion.Inverse(lr) * (v - lp), ls); }
-	public Vector3 InverseTransformPoint(float x, float y, float z) => InverseTransformPoint(new Vector3(x, y, z));
 	public Vector3 TransformDirection(Vector3 d) => rotation * d;
-	public Vector3 TransformDirection(float x, float y, float z) => TransformDirection(new Vector3(x, y, z));
-	public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 	public void Translate(Vector3 v, Space s = Space.Self) => position += s == Space.Self ? TransformDirection(v) : v;
 	public void Translate(float x, float y, float z, Space s = Space.Self) => Translate(new Vector3(x, y, z), s);
-	public void Translate(Vector3 v, Transform relativeTo) => position += relativeTo == null ? v : relativeTo.TransformDirection(v);
 	public void Rotate(Vector3 e, Space s = Space.Self) { Quaternion q = Quaternion.Euler(e); if (s == Space.Self) lr = lr * q; else rotation = q * rotation; }
-	public void Rotate(float x, float y, float z, Space s = Space.Self) => Rotate(new Vector3(x, y, z), s);
-	public void Rotate(Vector3 axis, float angle, Space s = Space.Self) { Quaternion q = Quaternion.AngleAxis(angle, axis); if (s == Space.Self) lr = lr * q; else rotation = q * rotation; }
-	public void RotateAround(Vector3 point, Vector3 axis, float angle) { Quaternion q = Quaternion.AngleAxis(angle, axis); position = point + q * (position - point); rotation = q * rotation; }
-	public void LookAt(Vector3 p) => LookAt(p, Vector3.up);
-	public void LookAt(Vector3 p, Vector3 up) { if (p != position) rotation = Quaternion.LookRotation(p - position, up); }
-	public void LookAt(Transform t) => LookAt(t.position);
-	public void LookAt(Transform t, Vector3 up) => LookAt(t.position, up);
 }
 }

@@ -11,8 +11,6 @@ public sealed class WWW : IDisposable {
 	readonly Task task;
 	string err; byte[] data = new byte[0];
 	public string url { get; }
-	public WWW(string url) : this(url, (byte[])null, null) { }
-	public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
 	public WWW(string url, byte[] postData) : this(url, postData, null) { }
 	public WWW(string url, byte[] postData, Hashtable headers) { this.url = url; task = Task.Run(() => Fetch(postData, headers)); }
 	async Task Fetch(byte[] post, Hashtable headers) {
@@ -33,16 +31,6 @@ public sealed class WWW : IDisposable {
 	public bool isDone => task.IsCompleted;
 	public string error => isDone ? err : null;
 	public string text => isDone ? Encoding.UTF8.GetString(data) : "";
-	public byte[] bytes => isDone ? data : new byte[0];
-	public float progress => isDone ? 1 : 0;
-	public float uploadProgress => progress;
 	public void Dispose() { }
-}
-public sealed class WWWForm {
-	readonly StringBuilder sb = new StringBuilder();
-	public void AddField(string name, string value) { if (sb.Length > 0) sb.Append('&'); sb.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(value ?? "")); }
-	public void AddField(string name, int value) => AddField(name, value.ToString());
-	public byte[] data => Encoding.UTF8.GetBytes(sb.ToString());
-	public Hashtable headers => new Hashtable { { "Content-Type", "application/x-www-form-urlencoded" } };
 }
 }
