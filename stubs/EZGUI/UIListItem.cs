@@ -8,7 +8,6 @@ public interface IUIListObject
 public class UIListItem : AutoSpriteControlBase, IUIListObject
 {
 	public UIScrollList list;
-	public bool selected;
 
 	public int Index { get; set; }
 

@@ -45,10 +45,7 @@ public class UIScrollList : MonoBehaviour
 
 	public void Select(UIListItem item)
 	{
-		if (selected)
-			selected.selected = false;
 		selected = item;
-		item.selected = true;
 	}
 
 	// Scene items are taken in once enabled; LateUpdate also catches items filled in after the list was enabled.

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application (level loading through the host's builders; an async load takes 60 frames), Debug, PlayerPrefs, SystemInfo, Gizmos
+// Stand-in for the Unity engine: Application (level loading through the host's builders; an async load takes 60 frames), Debug, SystemInfo, Gizmos
 using System;
 using System.Collections.Generic;
 namespace UnityEngine {
@@ -10,7 +10,6 @@ public static class Application {
 	public static RuntimePlatform platform = RuntimePlatform.Android;
 	public static int targetFrameRate = -1;
 	public static string loadedLevelName { get; internal set; } = "";
-	public static int loadedLevel { get; internal set; } = -1;
 	public static string streamingAssetsPath => System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 	public static string persistentDataPath {
 		get { persist ??= System.IO.Path.GetFullPath("persistent"); System.IO.Directory.CreateDirectory(persist); return persist; }
@@ -24,7 +23,7 @@ public static class Application {
 		Engine.LoadScene(n);
 		if (op != null) op.done = true;
 	}
-	internal static void Reset() { pend = null; pendOp = null; loadedLevelName = ""; loadedLevel = -1; }
+	internal static void Reset() { pend = null; pendOp = null; loadedLevelName = ""; }
 	public static void Quit() => Engine.Quit();
 	public static void OpenURL(string url) => Console.WriteLine("[open url] " + url);
 	public static void CaptureScreenshot(string file, int size = 1) => Debug.Log("[screenshot] " + file);
@@ -36,10 +35,6 @@ public static class Debug {
 }
 public static class Gizmos {
 	public static void DrawLine(Vector3 a, Vector3 b) { }
-}
-public static class PlayerPrefs {
-	internal static Dictionary<string, object> d = new Dictionary<string, object>();
-	public static void DeleteAll() => d.Clear();
 }
 public static class SystemInfo {
 	public static string deviceUniqueIdentifier => "cynorex-standin-device-0001";

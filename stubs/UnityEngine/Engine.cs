@@ -9,7 +9,7 @@ public static class Engine {
 	}
 	public static void Reset() {
 		World.Reset(); Input.Reset(); Physics.Reset(); Application.Reset();
-		Resources.registered.Clear(); PlayerPrefs.DeleteAll(); GUI.labels.Clear();
+		Resources.registered.Clear(); GUI.labels.Clear();
 		Time.time = 0; Time.realtimeSinceStartup = 0; Time.frameCount = 0; Time.timeScale = 1;
 		Random.seed = 0;
 	}
@@ -17,7 +17,7 @@ public static class Engine {
 		int idx = Application.scenes.FindIndex(s => s.name == name);
 		if (idx < 0) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings."); return; }
 		foreach (GameObject g in World.objects.ToArray()) if (g.tr.par == null && !g.keep && !g.prefab) World.DestroyNow(g);
-		Application.loadedLevelName = name; Application.loadedLevel = idx; World.levelTime = Time.time;
+		Application.loadedLevelName = name;
 		World.building = true;
 		try { Application.scenes[idx].build(); } catch (Exception x) { World.Report(x); }
 		finally { World.RunPending(); }
@@ -25,7 +25,7 @@ public static class Engine {
 	}
 	public static void RunFrames(int n) { for (int i = 0; i < n; i++) World.Frame(); }
 	public static void PressKey(KeyCode key) => Input.queued.Add(key);
-	public static void Touch(Vector2 screenPos) => Input.queuedTouches.Add(new UnityEngine.Touch { position = screenPos, phase = TouchPhase.Began, tapCount = 1 });
+	public static void Touch(Vector2 screenPos) => Input.queuedTouches.Add(new UnityEngine.Touch { position = screenPos, phase = TouchPhase.Began });
 	public static bool ClickButton(string label) {
 		GUI.click = label; GUI.clicked = false;
 		try { World.GuiPass(); } finally { GUI.click = null; }

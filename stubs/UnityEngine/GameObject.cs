@@ -7,8 +7,6 @@ public sealed class GameObject : Object {
 	internal bool act = true, prefab, keep;
 	internal Transform tr;
 	public string tag = "Untagged";
-	public int layer;
-	public GameObject() : this("New Game Object") { }
 	public GameObject(string name) {
 		this.name = name;
 		World.objects.Add(this);
@@ -45,14 +43,10 @@ public sealed class GameObject : Object {
 	}
 	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-	public void SendMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
+	public void SendMessage(string m, object arg = null) {
 		bool got = false;
-		if (act && !destroyed) foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) got |= World.Call(b, m, arg, true);
-		if (!got && o == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + m + " has no receiver!");
-	}
-	public void BroadcastMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
-		SendMessage(m, arg, SendMessageOptions.DontRequireReceiver);
-		foreach (Transform k in tr.kids.ToArray()) k.gameObject.BroadcastMessage(m, arg, SendMessageOptions.DontRequireReceiver);
+		if (act && !destroyed) foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) got |= World.Call(b, m, arg);
+		if (!got) Debug.LogError("SendMessage " + m + " has no receiver!");
 	}
 
 	public static GameObject Find(string path) {
@@ -67,9 +61,6 @@ public sealed class GameObject : Object {
 	}
 
 	public Renderer renderer => GetComponent<Renderer>();
-	public Collider collider => GetComponent<Collider>();
-	public Rigidbody rigidbody => GetComponent<Rigidbody>();
 	public Animation animation => GetComponent<Animation>();
-	public AudioSource audio => GetComponent<AudioSource>();
 }
 }

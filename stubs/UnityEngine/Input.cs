@@ -3,20 +3,18 @@ using System.Collections.Generic;
 namespace UnityEngine {
 public enum KeyCode { Return=13, Escape=27, Space=32, A=97, KeypadEnter=271, F1=282, F2=283, F3=284, F4=285 }
 public enum TouchPhase { Began }
-public enum DeviceOrientation { LandscapeLeft, LandscapeRight }
-public enum ScreenOrientation { LandscapeLeft }
+public enum DeviceOrientation { LandscapeLeft = 3, LandscapeRight = 4 }
+public enum ScreenOrientation { LandscapeLeft = 3 }
 public struct Touch {
-	public int tapCount; public Vector2 position; public TouchPhase phase;
+	public Vector2 position; public TouchPhase phase;
 }
 public static class Input {
 	internal static HashSet<KeyCode> queued = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>();
 	internal static List<Touch> queuedTouches = new List<Touch>();
 	static Touch[] now = new Touch[0];
-	static Vector3 mouse;
 	internal static void NextFrame() {
 		keys = queued; queued = new HashSet<KeyCode>();
 		now = queuedTouches.ToArray(); queuedTouches.Clear();
-		if (now.Length > 0) mouse = now[0].position;
 	}
 	internal static void Reset() { queued.Clear(); keys.Clear(); queuedTouches.Clear(); now = new Touch[0]; }
 	public static bool GetKeyDown(KeyCode k) => keys.Contains(k);
@@ -28,6 +26,6 @@ public static class Input {
 public static class Screen {
 	public static int width = 800, height = 480;
 	public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-	public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
+	public static Resolution currentResolution => new Resolution { width = width };
 }
 }

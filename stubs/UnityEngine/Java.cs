@@ -2,12 +2,12 @@
 using System;
 using System.Reflection;
 namespace UnityEngine {
-public class AndroidJavaObject : IDisposable {
+public class AndroidJavaObject {
 	internal object obj;
 	internal Type type;
 	const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 	internal AndroidJavaObject(object o) { obj = o; type = o.GetType(); }
-	private protected AndroidJavaObject(string className, bool isClass) { type = Lookup(className); }
+	private protected AndroidJavaObject(string className) { type = Lookup(className); }
 	static Type Lookup(string n) {
 		string cs = n.Replace('/', '.').Replace('$', '+');
 		foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) { Type t = a.GetType(cs); if (t != null) return t; }
@@ -47,7 +47,7 @@ public class AndroidJavaObject : IDisposable {
 	}
 	static T Conv<T>(object r) {
 		if (r == null) return default;
-		if (typeof(T) == typeof(AndroidJavaObject) || typeof(T) == typeof(AndroidJavaClass)) return (T)(object)(r as AndroidJavaObject ?? new AndroidJavaObject(r));
+		if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)(r as AndroidJavaObject ?? new AndroidJavaObject(r));
 		return r is T t ? t : (T)Convert.ChangeType(r, typeof(T));
 	}
 	public void Call(string m, params object[] args) => Invoke(false, m, args);
@@ -55,9 +55,8 @@ public class AndroidJavaObject : IDisposable {
 	public void CallStatic(string m, params object[] args) => Invoke(true, m, args);
 	public T CallStatic<T>(string m, params object[] args) => Conv<T>(Invoke(true, m, args));
 	public T GetStatic<T>(string f) => Conv<T>(Field(true, f));
-	public void Dispose() { }
 }
 public class AndroidJavaClass : AndroidJavaObject {
-	public AndroidJavaClass(string className) : base(className, true) { }
+	public AndroidJavaClass(string className) : base(className) { }
 }
 }

@@ -15,22 +15,20 @@ public static class Time {
 public class YieldInstruction { }
 public sealed class WaitForSeconds : YieldInstruction { internal float s; public WaitForSeconds(float seconds) { s = seconds; } }
 public sealed class Coroutine : YieldInstruction {
-	internal IEnumerator e; internal MonoBehaviour owner; internal string name; internal bool done;
+	internal IEnumerator e; internal MonoBehaviour owner; internal bool done;
 	internal object wait; internal int frame; internal float until;
 }
 public class AsyncOperation : YieldInstruction {
 	internal bool done;
-	public bool isDone => done;
 }
 static class World {
 	internal static List<GameObject> objects = new List<GameObject>();
 	internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-	internal static List<(Object o, float t)> destroyQueue = new List<(Object, float)>();
+	internal static List<Object> destroyQueue = new List<Object>();
 	internal static List<MonoBehaviour> pending = new List<MonoBehaviour>();
 	internal static List<Coroutine> coroutines = new List<Coroutine>();
 	internal static List<Inv> invokes = new List<Inv>();
 	internal static bool building;
-	internal static float levelTime;
 	internal class Inv { internal MonoBehaviour b; internal string m; internal float at, rate; internal bool dead; }
 
 	internal static void Attach(GameObject g, Component c) {
@@ -92,14 +90,14 @@ static class World {
 				if (f.Name == n && !f.IsGenericMethodDefinition && f.GetParameters().Length <= 1) { m = f; break; }
 		return cache[(t, n)] = m;
 	}
-	internal static bool Call(MonoBehaviour b, string n, object arg = null, bool hasArg = false) {
+	internal static bool Call(MonoBehaviour b, string n, object arg = null) {
 		MethodInfo m = Method(b.GetType(), n);
 		if (m == null) return false;
 		try {
 			ParameterInfo[] ps = m.GetParameters();
 			object[] a = null;
 			if (ps.Length == 1) a = new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
-			if (m.Invoke(b, a) is IEnumerator e) StartCo(b, e, n);
+			if (m.Invoke(b, a) is IEnumerator e) StartCo(b, e);
 		} catch (TargetInvocationException x) { Report(x.InnerException); }
 		catch (ArgumentException x) { Report(x); }
 		return true;
@@ -109,8 +107,8 @@ static class World {
 		foreach (MonoBehaviour b in behaviours.ToArray()) if (b.isLive && !b.destroyed) Call(b, n, arg);
 	}
 
-	internal static Coroutine StartCo(MonoBehaviour b, IEnumerator e, string n) {
-		var c = new Coroutine { e = e, owner = b, name = n };
+	internal static Coroutine StartCo(MonoBehaviour b, IEnumerator e) {
+		var c = new Coroutine { e = e, owner = b };
 		if (!b.go.Live) { Debug.LogError("Coroutine couldn't be wasStarted because the game object '" + b.name + "' is inactive!"); c.done = true; return c; }
 		coroutines.Add(c);
 		Step(c);
@@ -126,7 +124,7 @@ static class World {
 		switch (c.wait) {
 			case WaitForSeconds _: return Time.time >= c.until;
 			case Coroutine k: return k.done;
-			case AsyncOperation a: return a.isDone;
+			case AsyncOperation a: return a.done;
 			case WWW w: w.Wait(); return true;
 			default: return Time.frameCount > c.frame;
 		}
@@ -158,7 +156,6 @@ static class World {
 		Input.NextFrame();
 		foreach (MonoBehaviour b in behaviours.ToArray())
 			if (b.isLive && !b.wasStarted && !b.destroyed) { b.wasStarted = true; Call(b, "Start"); }
-		Each("FixedUpdate");
 		Each("Update");
 		RunInvokes();
 		RunCoroutines();
@@ -166,15 +163,15 @@ static class World {
 		foreach (GameObject g in objects.ToArray()) if (g.Live) foreach (Component c in g.comps) if (c is Animation a) a.Tick();
 		Physics.Triggers();
 		GuiPass();
-		var due = destroyQueue.FindAll(d => d.t <= Time.time);
-		destroyQueue.RemoveAll(d => d.t <= Time.time);
-		foreach (var d in due) DestroyNow(d.o);
+		var due = destroyQueue.ToArray();
+		destroyQueue.Clear();
+		foreach (Object o in due) DestroyNow(o);
 		Application.RunPendingLoad();
 	}
 	internal static void Reset() {
 		foreach (GameObject g in objects.ToArray()) if (g.tr.par == null) DestroyNow(g);
 		objects.Clear(); behaviours.Clear(); destroyQueue.Clear(); pending.Clear(); coroutines.Clear(); invokes.Clear();
-		building = false; levelTime = 0;
+		building = false;
 	}
 }
 }

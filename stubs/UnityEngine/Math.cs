@@ -5,32 +5,24 @@ public struct Vector2 {
 	public float x, y;
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 	public static Vector2 zero => new Vector2(0, 0);
-	public float magnitude => Mathf.Sqrt(x * x + y * y);
-	public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-	public void Normalize() { this = normalized; }
-	public void Set(float x, float y) { this.x = x; this.y = y; }
 	public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-	public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
-	public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	public override bool Equals(object o) => o is Vector2 v && x == v.x && y == v.y;
 	public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() << 2;
 }
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 	public static Vector3 zero => new Vector3(0, 0, 0);
 	public static Vector3 one => new Vector3(1, 1, 1);
 	public static Vector3 up => new Vector3(0, 1, 0);
 	public static Vector3 down => new Vector3(0, -1, 0);
 	public static Vector3 right => new Vector3(1, 0, 0);
 	public static Vector3 forward => new Vector3(0, 0, 1);
-	public float this[int i] { get => i == 0 ? x : i == 1 ? y : z; set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; } }
+	public float this[int i] => i == 0 ? x : i == 1 ? y : z;
 	public float magnitude => Mathf.Sqrt(x * x + y * y + z * z);
 	public float sqrMagnitude => x * x + y * y + z * z;
 	public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 	public void Normalize() { this = normalized; }
-	public void Set(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 	public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
@@ -82,9 +74,9 @@ public struct Rect {
 public struct Bounds {
 	public Vector3 center, extents;
 	public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-	public Vector3 size { get => extents * 2; set => extents = value * 0.5f; }
-	public Vector3 min { get => center - extents; set => SetMinMax(value, max); }
-	public Vector3 max { get => center + extents; set => SetMinMax(min, value); }
+	public Vector3 size => extents * 2;
+	public Vector3 min => center - extents;
+	public Vector3 max => center + extents;
 	public void SetMinMax(Vector3 mn, Vector3 mx) { extents = (mx - mn) * 0.5f; center = mn + extents; }
 	public void Encapsulate(Vector3 p) => SetMinMax(Vector3.Min(min, p), Vector3.Max(max, p));
 	public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z; }
@@ -104,17 +96,16 @@ public struct Bounds {
 public struct Ray {
 	Vector3 d;
 	public Vector3 origin;
-	public Vector3 direction { get => d; set => d = value.normalized; }
+	public Vector3 direction => d;
 	public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; d = direction.normalized; }
-	public Vector3 GetPoint(float t) => origin + d * t;
 }
 public struct Matrix4x4 {
 	internal Vector3 o, x, y, z;
 	public Vector3 MultiplyPoint3x4(Vector3 p) => o + x * p.x + y * p.y + z * p.z;
 }
-public struct Resolution { public int width, height, refreshRate; }
+public struct Resolution { public int width; }
 public static class Mathf {
-	public const float PI = (float)Math.PI, Deg2Rad = PI / 180, Infinity = float.PositiveInfinity;
+	public const float PI = (float)Math.PI, Deg2Rad = PI / 180;
 	public static float Abs(float f) => Math.Abs(f);
 	public static float Min(float a, float b) => a < b ? a : b;
 	public static float Max(float a, float b) => a > b ? a : b; public static int Max(int a, int b) => a > b ? a : b;
@@ -130,8 +121,8 @@ public static class Mathf {
 	public static float Round(float f) => (float)Math.Round(f);
 }
 public static class Random {
-	static System.Random r = new System.Random(0); static int s;
-	public static int seed { get => s; set { s = value; r = new System.Random(value); } }
+	static System.Random r = new System.Random(0);
+	public static int seed { set => r = new System.Random(value); }
 	public static float value => (float)r.NextDouble();
 	public static float Range(float a, float b) => a + (b - a) * (float)r.NextDouble();
 	public static int Range(int a, int b) => b <= a ? a : r.Next(a, b);

@@ -18,8 +18,7 @@ public class Object {
 	public static bool operator !=(Object a, Object b) => !(a == b);
 	public static implicit operator bool(Object o) => !Dead(o);
 
-	public static void Destroy(Object o) => Destroy(o, 0);
-	public static void Destroy(Object o, float t) { if (!Dead(o)) World.destroyQueue.Add((o, Time.time + t)); }
+	public static void Destroy(Object o) { if (!Dead(o)) World.destroyQueue.Add(o); }
 	public static void DestroyImmediate(Object o) => World.DestroyNow(o);
 	public static void DontDestroyOnLoad(Object o) {
 		GameObject g = o as GameObject ?? (o as Component)?.gameObject;
@@ -34,28 +33,22 @@ public class Object {
 
 	static Object Clone(Object o, Vector3? pos, Quaternion rot) {
 		if (Dead(o)) throw new ArgumentException("The thing you want to instantiate is null.");
-		GameObject src = o as GameObject ?? (o as Component)?.gameObject;
-		if (src == null) {
-			Object a = o is Material mt ? new Material(mt) : (Object)o.MemberwiseClone();
-			if (!(o is Material)) { a.id = ++nextId; CopyFields(o, a, new Dictionary<Object, Object>()); }
-			a.name = o.name + "(Clone)";
-			return a;
-		}
+		GameObject src = o as GameObject ?? ((Component)o).gameObject;
 		var map = new Dictionary<Object, Object>();
 		var made = new List<GameObject>();
 		GameObject root = CloneGo(src, null, map, made);
 		foreach (var kv in map)
 			if (kv.Key is Component c && !(c is Transform)) CopyFields(c, kv.Value, map);
 		root.name = src.name + "(Clone)";
-		if (pos.HasValue) { root.transform.localPosition = pos.Value; root.transform.localRotation = rot; }
-		else { root.transform.localPosition = src.transform.position; root.transform.localRotation = src.transform.rotation; }
+		if (pos.HasValue) { root.transform.lp = pos.Value; root.transform.lr = rot; }
+		else { root.transform.lp = src.transform.position; root.transform.lr = src.transform.rotation; }
 		foreach (GameObject g in made) if (g.Live) World.Activate(g);
 		return map[o];
 	}
 	static GameObject CloneGo(GameObject s, Transform parent, Dictionary<Object, Object> map, List<GameObject> made) {
 		GameObject g = new GameObject(s.name);
 		made.Add(g);
-		g.tag = s.tag; g.layer = s.layer; g.act = s.act;
+		g.tag = s.tag; g.act = s.act;
 		map[s] = g; map[s.transform] = g.transform;
 		Transform st = s.transform, t = g.transform;
 		t.par = parent; parent?.kids.Add(t);
@@ -109,15 +102,10 @@ public class Object {
 	}
 }
 public class ScriptableObject : Object {
-	public static ScriptableObject CreateInstance(Type t) => (ScriptableObject)Activator.CreateInstance(t, true);
-	public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+	public static T CreateInstance<T>() where T : ScriptableObject => (T)Activator.CreateInstance(typeof(T), true);
 }
 public class TextAsset : Object {
 	public string text { get; internal set; }
-	public byte[] bytes { get; internal set; }
-	public TextAsset() { }
-	public TextAsset(string text) { this.text = text; bytes = System.Text.Encoding.UTF8.GetBytes(text); }
-	public override string ToString() => text;
 }
 public static class Resources {
 	internal static Dictionary<string, Object> registered = new Dictionary<string, Object>();
@@ -128,8 +116,7 @@ public static class Resources {
 		if (!System.IO.File.Exists(f) && System.IO.Directory.Exists(dir))
 			foreach (string c in System.IO.Directory.GetFiles(dir, System.IO.Path.GetFileName(f) + ".*")) { f = c; break; }
 		if (!System.IO.File.Exists(f)) return null;
-		byte[] b = System.IO.File.ReadAllBytes(f);
-		var t = new TextAsset { text = System.Text.Encoding.UTF8.GetString(b), bytes = b };
+		var t = new TextAsset { text = System.Text.Encoding.UTF8.GetString(System.IO.File.ReadAllBytes(f)) };
 		t.name = System.IO.Path.GetFileNameWithoutExtension(f);
 		return registered[path] = t;
 	}

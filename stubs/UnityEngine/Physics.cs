@@ -1,15 +1,13 @@
-// Stand-in for the Unity engine: colliders as world boxes, CharacterController landing, triggers, ray/line casts, Rigidbody state
+// Stand-in for the Unity engine: colliders as world boxes, CharacterController landing, triggers, line casts, Rigidbody state
 using System;
 using System.Collections.Generic;
 namespace UnityEngine {
-public enum CollisionFlags { None = 0, Below = 4 }
 public enum RigidbodyConstraints { FreezeAll = 126 }
 public class Collider : Component {
 	public bool enabled = true;
 	public bool isTrigger;
 	public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 	public Rigidbody attachedRigidbody { get { for (Transform t = transform; t != null; t = t.par) { Rigidbody r = t.go.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
-	public bool Raycast(Ray r, out RaycastHit hit, float dist) => Physics.Hit(this, r, dist, out hit);
 	internal Bounds Box(Vector3 c, Vector3 size) {
 		Bounds b = new Bounds(transform.TransformPoint(c), Vector3.zero);
 		for (int i = 0; i < 8; i++) b.Encapsulate(transform.TransformPoint(c + Vector3.Scale(size * 0.5f, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
@@ -20,25 +18,20 @@ public class BoxCollider : Collider {
 	public Vector3 center, size = Vector3.one;
 	public override Bounds bounds => Box(center, size);
 }
-public class SphereCollider : Collider {
-	public Vector3 center; public float radius = 0.5f;
-	public override Bounds bounds => Box(center, Vector3.one * radius * 2);
-}
 public class MeshCollider : Collider {
 	public Mesh sharedMesh;
 	public override Bounds bounds => sharedMesh == null ? base.bounds : Box(sharedMesh.bounds.center, sharedMesh.bounds.size);
 }
 public class CharacterController : Collider {
 	public Vector3 center; public float radius = 0.5f, height = 2, stepOffset = 0.3f;
-	bool grounded; Vector3 vel; CollisionFlags flags;
+	bool grounded;
 	public bool isGrounded => grounded;
 	public override Bounds bounds => Box(center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2));
-	public CollisionFlags Move(Vector3 m) {
+	public void Move(Vector3 m) {
 		Transform t = transform;
 		Vector3 from = t.position;
 		Bounds b = bounds;
 		float bottom = b.min.y, nb = bottom + m.y, land = float.NegativeInfinity;
-		flags = CollisionFlags.None;
 		if (m.y <= 0)
 			foreach (Collider c in Physics.Colliders()) {
 				if (c == this || c.isTrigger || c.go == go) continue;
@@ -47,11 +40,9 @@ public class CharacterController : Collider {
 				float top = o.max.y;
 				if (bottom >= top - Mathf.Max(stepOffset, 0.001f) && nb <= top + 0.001f && top > land) land = top;
 			}
-		if (land > float.NegativeInfinity) { m.y += land - nb; flags = CollisionFlags.Below; }
-		grounded = flags == CollisionFlags.Below;
+		grounded = land > float.NegativeInfinity;
+		if (grounded) m.y += land - nb;
 		t.position = from + m;
-		vel = Time.deltaTime > 0 ? m / Time.deltaTime : Vector3.zero;
-		return flags;
 	}
 }
 public class Rigidbody : Component {
@@ -60,7 +51,7 @@ public class Rigidbody : Component {
 	public RigidbodyConstraints constraints;
 }
 public struct RaycastHit {
-	public Vector3 point, normal; public float distance; public Collider collider;
+	public float distance; public Collider collider;
 }
 public struct LayerMask {
 	static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water" };
@@ -72,7 +63,6 @@ public struct LayerMask {
 	}
 }
 public static class Physics {
-	public const int DefaultRaycastLayers = -5;
 	internal static List<Collider> Colliders() {
 		var l = new List<Collider>();
 		foreach (GameObject g in World.objects) if (g.Live) foreach (Component c in g.comps) if (c is Collider k && k.enabled) l.Add(k);
@@ -82,27 +72,17 @@ public static class Physics {
 		hit = default;
 		Bounds b = c.bounds;
 		if (b.Contains(r.origin) || !b.IntersectRay(r, out float d) || d > dist) return false;
-		Vector3 p = r.GetPoint(d), n = Vector3.zero, mn = b.min, mx = b.max;
-		float best = float.MaxValue;
-		for (int i = 0; i < 3; i++) {
-			if (Mathf.Abs(p[i] - mn[i]) < best) { best = Mathf.Abs(p[i] - mn[i]); n = Vector3.zero; n[i] = -1; }
-			if (Mathf.Abs(p[i] - mx[i]) < best) { best = Mathf.Abs(p[i] - mx[i]); n = Vector3.zero; n[i] = 1; }
-		}
-		hit = new RaycastHit { point = p, normal = n, distance = d, collider = c };
+		hit = new RaycastHit { distance = d, collider = c };
 		return true;
 	}
-	public static RaycastHit[] RaycastAll(Ray r, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) {
+	public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit) {
+		Ray r = new Ray(a, b - a);
 		var l = new List<RaycastHit>();
-		foreach (Collider c in Colliders()) if ((mask & (1 << c.go.layer)) != 0 && Hit(c, r, dist, out RaycastHit h)) l.Add(h);
-		l.Sort((a, b) => a.distance.CompareTo(b.distance));
-		return l.ToArray();
+		foreach (Collider c in Colliders()) if (Hit(c, r, (b - a).magnitude, out RaycastHit h)) l.Add(h);
+		l.Sort((x, y) => x.distance.CompareTo(y.distance));
+		hit = l.Count > 0 ? l[0] : default;
+		return l.Count > 0;
 	}
-	public static bool Raycast(Ray r, out RaycastHit hit, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) {
-		RaycastHit[] a = RaycastAll(r, dist, mask);
-		hit = a.Length > 0 ? a[0] : default;
-		return a.Length > 0;
-	}
-	public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit, int mask = DefaultRaycastLayers) => Raycast(new Ray(a, b - a), out hit, (b - a).magnitude, mask);
 	static HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
 	static bool Body(Collider c) => c is CharacterController || c.attachedRigidbody != null;
 	internal static void Triggers() {
@@ -118,7 +98,6 @@ public static class Physics {
 			}
 		}
 		foreach (var p in now) Send(p, pairs.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
-		foreach (var p in pairs) if (!now.Contains(p) && p.Item1.go.Live && p.Item2.go.Live) Send(p, "OnTriggerExit");
 		pairs = now;
 	}
 	static void Send((Collider a, Collider b) p, string m) {

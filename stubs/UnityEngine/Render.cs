@@ -9,42 +9,32 @@ public class Mesh : Object {
 }
 public class MeshFilter : Component {
 	public Mesh sharedMesh;
-	public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
+	public Mesh mesh { set => sharedMesh = value; }
 }
-public class Texture : Object { }
 public class Shader : Object { public static Shader Find(string n) => new Shader { name = n }; }
 public class Material : Object {
 	Dictionary<string, Color> cols = new Dictionary<string, Color>();
-	Dictionary<string, float> floats = new Dictionary<string, float>();
-	Dictionary<string, Vector2> offs = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
-	Dictionary<string, Texture> texs = new Dictionary<string, Texture>();
+	Dictionary<string, Vector2> offs = new Dictionary<string, Vector2>();
 	public Shader shader;
-	public int renderQueue;
 	public Material(Shader s) { shader = s; }
 	public Material(Material m) {
-		name = m.name; shader = m.shader; renderQueue = m.renderQueue;
-		cols = new Dictionary<string, Color>(m.cols); floats = new Dictionary<string, float>(m.floats);
-		offs = new Dictionary<string, Vector2>(m.offs); scales = new Dictionary<string, Vector2>(m.scales); texs = new Dictionary<string, Texture>(m.texs);
+		name = m.name; shader = m.shader;
+		cols = new Dictionary<string, Color>(m.cols); offs = new Dictionary<string, Vector2>(m.offs);
 	}
 	public Material() { }
-	public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+	public Color color { set => SetColor("_Color", value); }
 	public Color GetColor(string n) => cols.TryGetValue(n, out Color c) ? c : Color.white;
 	public void SetColor(string n, Color c) => cols[n] = c;
 	public void SetTextureOffset(string n, Vector2 v) => offs[n] = v;
 }
 public class Renderer : Component {
 	public bool enabled = true;
-	Material[] mats = new Material[0];
+	Material mat;
 	int instFor;
-	Material[] M { get { if (mats.Length == 0) mats = new[] { new Material { name = "Default-Diffuse" } }; return mats; } }
-	public Material sharedMaterial { get => M[0]; set { M[0] = value; } }
-	public Material material { get => materials[0]; set { sharedMaterial = value; instFor = id; } }
-	public Material[] materials {
-		get {
-			if (instFor != id) { instFor = id; for (int i = 0; i < M.Length; i++) if (mats[i] != null) mats[i] = new Material(mats[i]) { name = mats[i].name + " (Instance)" }; }
-			return M;
-		}
-		set { mats = (Material[])value.Clone(); instFor = id; }
+	public Material sharedMaterial { get => mat ??= new Material { name = "Default-Diffuse" }; set => mat = value; }
+	public Material material {
+		get { if (instFor != id) { instFor = id; mat = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)" }; } return mat; }
+		set { mat = value; instFor = id; }
 	}
 	public virtual Bounds bounds { get { Mesh m = GetComponent<MeshFilter>()?.sharedMesh; return m == null ? new Bounds(transform.position, Vector3.zero) : MeshBounds(m); } }
 	internal Bounds MeshBounds(Mesh m) {

@@ -2,33 +2,29 @@
 using System.Collections;
 using System.Collections.Generic;
 namespace UnityEngine {
-public enum Space { Self }
 public class Transform : Component, IEnumerable {
 	internal Transform par;
 	internal List<Transform> kids = new List<Transform>();
 	internal Vector3 lp, ls = Vector3.one;
 	internal Quaternion lr = Quaternion.identity;
-	public Vector3 localPosition { get => lp; set => lp = value; }
-	public Quaternion localRotation { get => lr; set => lr = value; }
+	public Vector3 localPosition { set => lp = value; }
 	public Vector3 localScale { get => ls; set => ls = value; }
 	public Vector3 position { get => par == null ? lp : par.TransformPoint(lp); set => lp = par == null ? value : par.InverseTransformPoint(value); }
 	public Quaternion rotation { get => par == null ? lr : par.rotation * lr; set => lr = par == null ? value : Quaternion.Inverse(par.rotation) * value; }
 	public Vector3 lossyScale => par == null ? ls : Vector3.Scale(par.lossyScale, ls);
 	public Matrix4x4 localToWorldMatrix { get { Vector3 o = TransformPoint(Vector3.zero); return new Matrix4x4 { o = o, x = TransformPoint(Vector3.right) - o, y = TransformPoint(Vector3.up) - o, z = TransformPoint(Vector3.forward) - o }; } }
-	public Transform parent { get => par; set => SetParent(value, true); }
-	public void SetParent(Transform p, bool keepWorld) {
+	public Transform parent { get => par; set => SetParent(value); }
+	void SetParent(Transform p) {
 		Vector3 wp = position, sc = lossyScale; Quaternion wr = rotation;
 		par?.kids.Remove(this);
 		par = p;
 		p?.kids.Add(this);
-		if (!keepWorld) return;
 		position = wp; rotation = wr;
 		ls = p == null ? sc : Div(sc, p.lossyScale);
 	}
 	public Transform root { get { Transform t = this; while (t.par != null) t = t.par; return t; } }
 	public int childCount => kids.Count;
 	public Transform GetChild(int i) => kids[i];
-	public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.par) if (t == p) return true; return false; }
 	public Transform Find(string path) {
 		Transform t = this;
 		foreach (string n in path.Split('/')) {
@@ -45,8 +41,8 @@ public class Transform : Component, IEnumerable {
 	public Vector3 TransformPoint(Vector3 p) { Vector3 v = lp + lr * Vector3.Scale(ls, p); return par == null ? v : par.TransformPoint(v); }
 	public Vector3 InverseTransformPoint(Vector3 p) { Vector3 v = par == null ? p : par.InverseTransformPoint(p); return Div(Quaternion.Inverse(lr) * (v - lp), ls); }
 	public Vector3 TransformDirection(Vector3 d) => rotation * d;
-	public void Translate(Vector3 v, Space s = Space.Self) => position += s == Space.Self ? TransformDirection(v) : v;
-	public void Translate(float x, float y, float z, Space s = Space.Self) => Translate(new Vector3(x, y, z), s);
-	public void Rotate(Vector3 e, Space s = Space.Self) { Quaternion q = Quaternion.Euler(e); if (s == Space.Self) lr = lr * q; else rotation = q * rotation; }
+	public void Translate(Vector3 v) => position += TransformDirection(v);
+	public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+	public void Rotate(Vector3 e) => lr = lr * Quaternion.Euler(e);
 }
 }
