@@ -43,9 +43,9 @@ public sealed class GameObject : Object {
 	}
 	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-	public void SendMessage(string m, object arg = null) {
+	public void SendMessage(string m) {
 		bool got = false;
-		if (act && !destroyed) foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) got |= World.Call(b, m, arg);
+		if (act && !destroyed) foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) got |= World.Call(b, m);
 		if (!got) Debug.LogError("SendMessage " + m + " has no receiver!");
 	}
 

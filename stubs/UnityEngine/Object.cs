@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Object (fake null, Destroy, Instantiate with hierarchy cloning, Find), ScriptableObject, attributes
+// Stand-in for the Unity engine: Object (fake null, Destroy, Instantiate with hierarchy cloning, Find), ScriptableObject, TextAsset, Resources, attributes
 using System;
 using System.Collections;
 using System.Collections.Generic;
