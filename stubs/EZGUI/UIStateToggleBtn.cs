@@ -23,7 +23,6 @@ public class UIStateToggleBtn : AutoSpriteControlBase
 		get { return state < 0 ? "Disabled" : states[state]; }
 	}
 
-	// The label follows the state when that state has one.
 	public void SetState(int s)
 	{
 		state = s;

@@ -21,7 +21,7 @@ public class Component : Object {
 }
 public class Behaviour : Component {
 	internal bool en = true;
-	public bool enabled { get => en; set { if (en == value) return; en = value; if (this is MonoBehaviour b) World.EnabledChanged(b); } }
+	public bool enabled { set { if (en == value) return; en = value; if (this is MonoBehaviour b) World.EnabledChanged(b); } }
 }
 public class MonoBehaviour : Behaviour {
 	internal bool wasAwoken, isLive, wasStarted, isPending;
@@ -31,7 +31,7 @@ public class MonoBehaviour : Behaviour {
 	public Coroutine StartCoroutine(IEnumerator e) => World.StartCo(this, e);
 	public Coroutine StartCoroutine(string m, object arg = null) {
 		var f = World.Method(GetType(), m);
-		if (f == null) { Debug.LogError("Coroutine '" + m + "' couldn't be wasStarted!"); return null; }
+		if (f == null) { Debug.LogError("Coroutine '" + m + "' couldn't be started!"); return null; }
 		object r = f.Invoke(this, f.GetParameters().Length == 1 ? new[] { arg } : null);
 		return r is IEnumerator e ? World.StartCo(this, e) : null;
 	}

@@ -19,23 +19,23 @@ public sealed class GameObject : Object {
 	public bool active { get => act; set { if (act == value) return; act = value; World.ActiveChanged(this); } }
 	public void SetActiveRecursively(bool v) { active = v; foreach (Transform k in tr.kids.ToArray()) k.gameObject.SetActiveRecursively(v); }
 
-	public Component GetComponent(Type t) { foreach (Component c in comps) if (t.IsInstanceOfType(c)) return c; return null; }
+	internal Component GetComponent(Type t) { foreach (Component c in comps) if (t.IsInstanceOfType(c)) return c; return null; }
 	public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-	public Component[] GetComponents(Type t) => comps.FindAll(t.IsInstanceOfType).ToArray();
+	internal Component[] GetComponents(Type t) => comps.FindAll(t.IsInstanceOfType).ToArray();
 	public T[] GetComponents<T>() { var l = new List<T>(); foreach (Component c in comps) if (c is T x) l.Add(x); return l.ToArray(); }
-	public Component GetComponentInChildren(Type t) {
+	internal Component GetComponentInChildren(Type t) {
 		if (act) { Component c = GetComponent(t); if (c != null) return c; }
 		foreach (Transform k in tr.kids) { Component c = k.gameObject.GetComponentInChildren(t); if (c != null) return c; }
 		return null;
 	}
 	public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
-	public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) { var l = new List<Component>(); Collect(t, includeInactive, l); return l.ToArray(); }
+	internal Component[] GetComponentsInChildren(Type t, bool includeInactive) { var l = new List<Component>(); Collect(t, includeInactive, l); return l.ToArray(); }
 	public T[] GetComponentsInChildren<T>(bool includeInactive = false) { var l = new List<T>(); foreach (Component c in GetComponentsInChildren(typeof(T), includeInactive)) l.Add((T)(object)c); return l.ToArray(); }
 	void Collect(Type t, bool inactive, List<Component> l) {
 		if (act || inactive) l.AddRange(GetComponents(t));
 		foreach (Transform k in tr.kids) k.gameObject.Collect(t, inactive, l);
 	}
-	public Component AddComponent(Type t) {
+	internal Component AddComponent(Type t) {
 		Component c = (Component)Activator.CreateInstance(t, true);
 		World.Attach(this, c);
 		if (c is MonoBehaviour b && Live) World.Wake(b);

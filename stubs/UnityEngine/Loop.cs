@@ -109,7 +109,7 @@ static class World {
 
 	internal static Coroutine StartCo(MonoBehaviour b, IEnumerator e) {
 		var c = new Coroutine { e = e, owner = b };
-		if (!b.go.Live) { Debug.LogError("Coroutine couldn't be wasStarted because the game object '" + b.name + "' is inactive!"); c.done = true; return c; }
+		if (!b.go.Live) { Debug.LogError("Coroutine couldn't be started because the game object '" + b.name + "' is inactive!"); c.done = true; return c; }
 		coroutines.Add(c);
 		Step(c);
 		return c;
