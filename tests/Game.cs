@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -18,7 +20,11 @@ static class Game
 			registered = true;
 		}
 		Engine.Reset();
-		typeof(Profile).GetField("_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		// A new process: no handler of an earlier start stays on a static event.
+		foreach (Type type in typeof(Profile).Assembly.GetTypes().Concat(typeof(IABAndroidManager).Assembly.GetTypes()))
+			foreach (EventInfo e in type.GetEvents(BindingFlags.Public | BindingFlags.Static))
+				type.GetField(e.Name, BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
+		typeof(Profile).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Profile.lastSaveTime = 0;
 		Application.persistentDataPath = profileFolder ?? Directory.CreateTempSubdirectory("cynorex").FullName;
 		Engine.LoadScene("FirstScene");

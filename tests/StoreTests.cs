@@ -66,10 +66,6 @@ public class StoreTests
 	[Fact]
 	public void PackPurchaseIsRefusedAndOnlyASuccessCreditsIt()
 	{
-		// Earlier starts in this process left their billing handlers on these static events.
-		foreach (System.Type type in new[] { typeof(IABAndroidManager), typeof(BillingEvents) })
-			foreach (System.Reflection.EventInfo e in type.GetEvents())
-				type.GetField(e.Name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Game.Start();
 		string log = Game.Do("load GetCoinsScene", "run 2", "tap GetCoins/Pack2", "tap GetCoins/FreeCoins");
 		Assert.Contains("[alert] progress hidden", log);
