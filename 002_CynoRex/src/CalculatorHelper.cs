@@ -7,9 +7,6 @@ public class CalculatorHelper
 {
 	public enum Axis { x, y, z };
 
-	/// <summary>
-	/// The mesh vertex closest to a local point.
-	/// </summary>
 	public static Vector3 NearestVertice (Mesh mesh, Vector3 point)
 	{
 		Vector3 nearest = Vector3.zero;

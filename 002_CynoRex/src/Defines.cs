@@ -10,9 +10,6 @@ public enum DefineName
 	_ANDROID
 }
 
-/// <summary>
-/// Tells whether the build defines a symbol.
-/// </summary>
 public class Defines 
 {
 	public static bool CheckDefine(DefineName name)

@@ -24,7 +24,6 @@ public class EdgeJump : MonoBehaviour
 	void Awake ()
 	{
 		_instance = this;
-		edgeJumps = 0;
 	}
 
 	public void Jumped (float x)

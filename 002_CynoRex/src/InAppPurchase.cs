@@ -47,9 +47,6 @@ public class InAppPurchase : MonoBehaviour
 		PersistentObject.Instance.adObj.ShowOffers();
 	}
 	
-	/// <summary>
-	/// The coins text of the get coins scene is the child "Credits" of its GetCoinsManager.
-	/// </summary>
 	public static void UpdateGetCoinsScene()
 	{
 		GetCoinsManager manager = (GetCoinsManager) FindObjectOfType(typeof(GetCoinsManager));
@@ -57,12 +54,8 @@ public class InAppPurchase : MonoBehaviour
 		GetCoinsManager.UpdateCredits(Profile.TotalCoins.ToString());
 	}
 	
-	/// <summary>
-	/// 0 for a product that is not sold here.
-	/// </summary>
 	public static int GetProductCoins(string productId)
 	{
-		object coins = PersistentObject.productsNumCoins[productId];
-		return coins == null ? 0 : (int) coins;
+		return (int) PersistentObject.productsNumCoins[productId];
 	}
 }

@@ -14,11 +14,7 @@ public class LanguageFontAdjust : MonoBehaviour
 		{
 			baseSize = text.characterSize;
 		}
-		float scale;
-		if(!float.TryParse(LanguageManager.GetText("FontScale"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out scale))
-		{
-			scale = 1;
-		}
+		float scale = float.Parse(LanguageManager.GetText("FontScale"), System.Globalization.CultureInfo.InvariantCulture);
 		text.SetCharacterSize(baseSize * scale);
 	}
 }

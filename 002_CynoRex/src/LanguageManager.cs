@@ -11,25 +11,17 @@ public class LanguageManager
 	private static void Load()
 	{
 		texts = new Dictionary<string, string>();
-		TextAsset data = Resources.Load("Languages") as TextAsset;
-		if(data == null)
-		{
-			Debug.LogError("[LanguageManager] Languages resource not found");
-			return;
-		}
+		TextAsset data = (TextAsset) Resources.Load("Languages");
 		foreach(string line in data.text.Split('\n'))
 		{
 			int separator = line.IndexOf('=');
 			if(separator > 0)
 			{
-				texts[line.Substring(0, separator).Trim()] = line.Substring(separator + 1).Trim().Replace("\\n", "\n");
+				texts[line.Substring(0, separator).Trim()] = line.Substring(separator + 1).Trim();
 			}
 		}
 	}
 	
-	/// <summary>
-	/// An unknown key gives the key itself.
-	/// </summary>
 	public static string GetText(string key)
 	{
 		if(texts == null)
@@ -37,7 +29,7 @@ public class LanguageManager
 			Load();
 		}
 		string text;
-		if(key != null && texts.TryGetValue(key, out text))
+		if(texts.TryGetValue(key, out text))
 		{
 			return text;
 		}

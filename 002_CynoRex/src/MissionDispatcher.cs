@@ -6,8 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class MissionDispatcher : MonoBehaviour 
 {
-	public const int MissionsPerRun = 3;
-	
 	private static MissionDispatcher _instance;
 	public static MissionDispatcher Instance
 	{
@@ -69,7 +67,7 @@ public class MissionDispatcher : MonoBehaviour
 		List<Mission> dispatched = new List<Mission>();
 		foreach(Mission mission in getAllMissions())
 		{
-			if(mission.state == Mission.State.Opened && dispatched.Count < MissionsPerRun)
+			if(mission.state == Mission.State.Opened && dispatched.Count < 3)
 			{
 				dispatched.Add(mission);
 			}

@@ -1,11 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Ping-pongs the target's material colour between colorA and colorB at lerpSpeed.
+/// Ping-pongs the material colour between colorA and colorB at lerpSpeed.
 /// </summary>
 public class PingPongColor : MonoBehaviour
 {
-	public Renderer target;
 	public Color colorA = Color.white;
 	public Color colorB = Color.white;
 	public float lerpSpeed = 1;
@@ -15,6 +14,6 @@ public class PingPongColor : MonoBehaviour
 	void Update ()
 	{
 		phase += Time.deltaTime * lerpSpeed;
-		target.material.color = Color.Lerp(colorA, colorB, Mathf.PingPong(phase, 1));
+		renderer.material.color = Color.Lerp(colorA, colorB, Mathf.PingPong(phase, 1));
 	}
 }

@@ -68,10 +68,7 @@ public class Popup : MonoBehaviour
 	{
 		foreach(Collider rowCollider in colliders)
 		{
-			if(rowCollider != null)
-			{
-				rowCollider.enabled = on;
-			}
+			rowCollider.enabled = on;
 		}
 	}
 }

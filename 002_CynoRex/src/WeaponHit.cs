@@ -11,8 +11,6 @@ public class WeaponHit : MonoBehaviour
 	void OnTriggerEnter (Collider other)
 	{
 		Enemy enemy = other.GetComponent<Enemy>();
-		if (!enemy && other.transform.parent)
-			enemy = other.transform.parent.GetComponent<Enemy>();
 		if (enemy && !enemy.neutralized && OnHit != null)
 			OnHit(enemy);
 	}

@@ -132,7 +132,6 @@ namespace Host
 			for (int i = 0; i < 2; i++)
 			{
 				PingPongColor color = SceneKit.Add<PingPongColor>(essenceGo);
-				color.target = essenceGo.renderer;
 				color.colorA = i == 0 ? Color.green : Color.white;
 				color.colorB = i == 0 ? Color.yellow : Color.green;
 			}
