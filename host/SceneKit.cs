@@ -42,20 +42,32 @@ namespace Host
 			return sprite;
 		}
 
-		public static GameObject Box(string name, GameObject parent, Vector3 localPosition, Vector3 size, bool trigger = false)
+		public static LanguageText Label(string name, GameObject parent, string key)
+		{
+			LanguageText text = Text(name, parent).gameObject.AddComponent<LanguageText>();
+			text.textKey = key;
+			return text;
+		}
+
+		// A checkbox whose "Check" mark is hidden; the renderers carry the mission or item icon and the mark.
+		public static GameObject Checkbox(GameObject parent)
+		{
+			GameObject box = Rendered("Checkbox", parent);
+			box.AddComponent<Checkbox>();
+			Rendered("Check", box).renderer.enabled = false;
+			return box;
+		}
+
+		public static GameObject Rendered(string name, GameObject parent, Vector3 localPosition = default(Vector3))
 		{
 			GameObject go = Obj(name, parent, localPosition);
-			Vector3 h = size * 0.5f;
-			Mesh mesh = new Mesh();
-			mesh.vertices = new Vector3[] {
-				new Vector3(-h.x, -h.y, -h.z), new Vector3(h.x, -h.y, -h.z), new Vector3(-h.x, h.y, -h.z), new Vector3(h.x, h.y, -h.z),
-				new Vector3(-h.x, -h.y, h.z), new Vector3(h.x, -h.y, h.z), new Vector3(-h.x, h.y, h.z), new Vector3(h.x, h.y, h.z) };
-			go.AddComponent<MeshFilter>().mesh = mesh;
 			go.AddComponent<MeshRenderer>();
-			BoxCollider box = go.AddComponent<BoxCollider>();
-			box.size = size;
-			box.isTrigger = trigger;
 			return go;
+		}
+
+		public static Material Blank()
+		{
+			return new Material(Shader.Find("Diffuse"));
 		}
 
 		public static GameObject Prefab(GameObject go)

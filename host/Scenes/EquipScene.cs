@@ -12,7 +12,7 @@ namespace Host
 			GameObject ui = SceneKit.Obj("Store");
 			InventoryEquipmentManager manager = SceneKit.Add<InventoryEquipmentManager>(ui);
 			manager.credits = SceneKit.Text("Coins", ui);
-			manager.facebookFreeItem = Art.Blank();
+			manager.facebookFreeItem = SceneKit.Blank();
 			manager.scrollList = SceneKit.Add<UIScrollList>(SceneKit.Obj("List", ui));
 			manager.itemPrefab = ItemRow().transform;
 			manager.equipPrefab = EquipRow().transform;
@@ -42,28 +42,19 @@ namespace Host
 			return row;
 		}
 
-		static LanguageText Label(string name, GameObject parent, string key)
-		{
-			GameObject go = SceneKit.Obj(name, parent);
-			Art.Rendered<SpriteText>(go);
-			LanguageText text = SceneKit.Add<LanguageText>(go);
-			text.textKey = key;
-			return text;
-		}
-
 		static GameObject ItemRow()
 		{
 			GameObject row = Row("Item");
 			SceneKit.Add<Item>(row);
-			Label("Name", row, "");
-			Label("Description", row, "ItemOwned");
-			Art.Rendered<SpriteText>(SceneKit.Obj("Price", row));
-			GameObject discount = SceneKit.Obj("Discount", row);
-			Art.Rendered<SimpleSprite>(discount);
-			Art.Rendered<SpriteText>(SceneKit.Obj("Percent", discount));
-			Art.Rendered<SimpleSprite>(SceneKit.Obj("Box", row));
-			SceneKit.Obj("ExtraInfo", row).AddComponent<MeshRenderer>();
-			SceneKit.Obj("CoinSymbol", row).AddComponent<MeshRenderer>();
+			SceneKit.Label("Name", row, "");
+			SceneKit.Label("Description", row, "ItemOwned");
+			SceneKit.Add<SpriteText>(SceneKit.Rendered("Price", row));
+			GameObject discount = SceneKit.Rendered("Discount", row);
+			SceneKit.Add<SimpleSprite>(discount);
+			SceneKit.Add<SpriteText>(SceneKit.Rendered("Percent", discount));
+			SceneKit.Add<SimpleSprite>(SceneKit.Rendered("Box", row));
+			SceneKit.Rendered("ExtraInfo", row);
+			SceneKit.Rendered("CoinSymbol", row);
 			return SceneKit.Prefab(row);
 		}
 
@@ -74,20 +65,17 @@ namespace Host
 			GameObject button = SceneKit.Obj("Button", row);
 			SceneKit.Add<UIStateToggleBtn>(button).states = new string[] { "Equip", "Unequip" };
 			SceneKit.Add<LanguageToogleButton>(button).stateKeys = new string[] { "Equip", "Unequip" };
-			GameObject checkbox = SceneKit.Obj("Checkbox", row);
-			Art.Rendered<Checkbox>(checkbox);
-			SceneKit.Add<SimpleSprite>(checkbox);
-			SceneKit.Obj("Check", checkbox).AddComponent<MeshRenderer>();
-			Label("Name", row, "");
-			Label("Description", row, "");
-			SceneKit.Obj("ExtraInfo", row).AddComponent<MeshRenderer>();
+			SceneKit.Add<SimpleSprite>(SceneKit.Checkbox(row));
+			SceneKit.Label("Name", row, "");
+			SceneKit.Label("Description", row, "");
+			SceneKit.Rendered("ExtraInfo", row);
 			return SceneKit.Prefab(row);
 		}
 
 		static GameObject Title(string name, string key)
 		{
 			GameObject row = Row(name);
-			Label("Text", row, key);
+			SceneKit.Label("Text", row, key);
 			return SceneKit.Prefab(row);
 		}
 	}

@@ -28,7 +28,6 @@ namespace Host
 			SceneKit.Add<FakeDeltaTime>(SceneKit.Obj("FakeDeltaTime"));
 			UrlDictionary urls = SceneKit.Add<UrlDictionary>(SceneKit.Obj("UrlDictionary", root));
 			urls.facebookUrl = "http://localhost/facebook";
-			urls.twitterUrl = "http://localhost/twitter";
 			SceneKit.Add<GameResult>(SceneKit.Obj("GameResult", root));
 			SceneKit.Add<Thumbr>(SceneKit.Obj("Thumbr", root));
 			Inventory(SceneKit.Obj("Inventory", root));
@@ -55,7 +54,7 @@ namespace Host
 			item.group = group;
 			item.name = key;
 			item.description = key + "Desc";
-			item.icon = Art.Blank();
+			item.icon = SceneKit.Blank();
 			item.normalPrice = price;
 			item.thumbstarPrice = price;
 		}
@@ -96,7 +95,7 @@ namespace Host
 			GameObject go = SceneKit.Obj(name, parent);
 			MissionGroup group = SceneKit.Add<MissionGroup>(go);
 			group.Name = key;
-			group.Icon = Art.Blank();
+			group.Icon = SceneKit.Blank();
 			return go;
 		}
 

@@ -43,7 +43,7 @@ namespace Host
 			GameObject go = SceneKit.Obj(name, parent, position);
 			Mesh mesh = BoxMesh(size);
 			go.AddComponent<MeshFilter>().sharedMesh = mesh;
-			go.AddComponent<MeshRenderer>().sharedMaterial = Art.Blank();
+			go.AddComponent<MeshRenderer>().sharedMaterial = SceneKit.Blank();
 			if (solid)
 				go.AddComponent<MeshCollider>().sharedMesh = mesh;
 			return go;
@@ -121,7 +121,6 @@ namespace Host
 		public static Enemy Enemy(string name, GameObject parent, Vector3 position, bool treeClimber)
 		{
 			GameObject go = SceneKit.Obj(name, parent, position);
-			Shape("Body", go, new Vector3(0, 1.25f, 0), new Vector3(1, 2.5f, 1), false);
 			Trigger(go, new Vector3(0, 1.5f, 0), new Vector3(1.5f, 3, 1.5f));
 			go.AddComponent<Rigidbody>().isKinematic = true;
 			Clips(go, "cut", "idle1", "idle2", "idle3", "death", "dangle");
@@ -130,7 +129,6 @@ namespace Host
 			hit.AddComponent<CharacterHit>();
 			Enemy enemy = go.AddComponent<Enemy>();
 			enemy.treeClimber = treeClimber;
-			enemy.capsuleFire = SceneKit.Obj("CapsuleFire", go, new Vector3(0, 1.5f, 0));
 			return enemy;
 		}
 
@@ -144,7 +142,7 @@ namespace Host
 
 		public static T Pickup<T>(string name, GameObject parent, Vector3 position) where T : Pickup
 		{
-			GameObject go = Shape(name, parent, position, new Vector3(0.6f, 0.6f, 0.6f), false);
+			GameObject go = SceneKit.Obj(name, parent, position);
 			Trigger(go, Vector3.zero, Vector3.one);
 			return go.AddComponent<T>();
 		}

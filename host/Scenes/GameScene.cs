@@ -20,13 +20,6 @@ namespace Host
 			return control;
 		}
 
-		static LanguageText Label(string name, GameObject parent, string key)
-		{
-			LanguageText text = SceneKit.Add<LanguageText>(SceneKit.Text(name, parent).gameObject);
-			text.textKey = key;
-			return text;
-		}
-
 		static GameObject Hidden(string name, GameObject parent)
 		{
 			GameObject go = SceneKit.Obj(name, parent);
@@ -44,10 +37,8 @@ namespace Host
 			// HUD
 			GameObject hud = SceneKit.Obj("HUD", null, Gui);
 			UIButton tap = Button<UIButton>("TapButton", hud, null, null);
-			tap.gameObject.AddComponent<MeshRenderer>();
 			SceneKit.Add<ControlButton>(tap.gameObject);
 			UIButton special = Button<UIButton>("SpecialButton", hud, null, null);
-			special.gameObject.AddComponent<MeshRenderer>();
 			SceneKit.Add<ControlButton>(special.gameObject);
 			UIButton pauseButton = Button<UIButton>("PauseButton", hud, null, "Pause");
 			GameObject wood = SceneKit.Obj("Wood", hud);
@@ -60,8 +51,7 @@ namespace Host
 			SceneKit.Text("Score", hud, "0");
 			SceneKit.Text("Distance", hud, "0");
 			SceneKit.Add<UIStateToggleBtn>(SceneKit.Obj("Continue", hud));
-			HUD hudScript = SceneKit.Add<HUD>(hud);
-			hudScript.hideButtonsOnPC = new Transform[] { tap.transform, special.transform };
+			SceneKit.Add<HUD>(hud);
 
 			// Character: +x forward, feet at its origin.
 			GameObject characterGo = SceneKit.Obj("Character", null, new Vector3(0, 1, 0));
@@ -73,13 +63,12 @@ namespace Host
 			Character.Meshs meshs = new Character.Meshs();
 			meshs.running = SceneKit.Obj("RunningMesh", characterGo, new Vector3(0, 1, 0));
 			SkinnedMeshRenderer skin = SceneKit.Add<SkinnedMeshRenderer>(meshs.running);
-			skin.sharedMesh = GameData.BoxMesh(new Vector3(1, 2, 1));
 			GameData.Clips(meshs.running, "run", "hit");
-			meshs.flying = GameData.Shape("FlyingMesh", characterGo, new Vector3(0, 1, 0), new Vector3(2, 1, 1), false);
-			GameData.Clips(meshs.flying, "fly", "death");
+			meshs.flying = SceneKit.Obj("FlyingMesh", characterGo, new Vector3(0, 1, 0));
+			GameData.Clips(meshs.flying, "death");
 			meshs.ragdoll = SceneKit.Obj("Ragdoll", characterGo);
 			meshs.comet = SceneKit.Obj("Comet", characterGo, new Vector3(0, 1, 0));
-			SceneKit.Add<Comet>(meshs.comet).cometHead = GameData.Shape("Head", meshs.comet, Vector3.zero, Vector3.one, false).transform;
+			SceneKit.Add<Comet>(meshs.comet).cometHead = SceneKit.Obj("Head", meshs.comet).transform;
 			meshs.comet.active = false;
 			Character character = SceneKit.Add<Character>(characterGo);
 			character.runningSkin = skin;
@@ -102,7 +91,7 @@ namespace Host
 			GameObject dashEffect = SceneKit.Obj("NaturesDashEffect", characterGo, new Vector3(1.5f, 1, 0));
 			GameData.Trigger(dashEffect, Vector3.zero, new Vector3(3, 2, 2));
 			SceneKit.Add<WeaponHit>(dashEffect);
-			SceneKit.Add<NaturesDashEffect>(dashEffect).runningMesh = skin;
+			SceneKit.Add<NaturesDashEffect>(dashEffect);
 			dashEffect.active = false;
 			NaturesDash dash = SceneKit.Add<NaturesDash>(SceneKit.Obj("NaturesDash", characterGo));
 			dash.speed = 40;
@@ -117,12 +106,11 @@ namespace Host
 
 			GameObject boostGo = SceneKit.Obj("StartingBoost", characterGo);
 			StartingBoost boost = SceneKit.Add<StartingBoost>(boostGo);
-			boost.runningMesh = skin;
 			boost.minimumSpeed = 30;
 			boost.distances = new float[] { 100, 200, 300 };
 			boostGo.active = false;
 
-			GameObject essenceGo = GameData.Shape("NaturesEssence", characterGo, new Vector3(0, 1, 0), new Vector3(1.5f, 2.5f, 1.5f), false);
+			GameObject essenceGo = SceneKit.Rendered("NaturesEssence", characterGo, new Vector3(0, 1, 0));
 			NaturesEssence essence = SceneKit.Add<NaturesEssence>(essenceGo);
 			essence.increasedSpeed = 4;
 			essence.time = 8;
@@ -146,22 +134,17 @@ namespace Host
 			BackgroundControl backgroundControl = SceneKit.Add<BackgroundControl>(backgrounds);
 			backgroundControl.runningBackgrounds = SceneKit.Obj("RunningBackgrounds", backgrounds);
 			backgroundControl.flyingBackgrounds = SceneKit.Obj("FlyingBackgrounds", backgrounds);
-			Background[] planes = new Background[4];
-			for (int i = 0; i < 4; i++)
-			{
-				GameObject parent = i < 2 ? backgroundControl.runningBackgrounds : backgroundControl.flyingBackgrounds;
-				planes[i] = SceneKit.Add<Background>(GameData.Shape(i % 2 == 0 ? "Front" : "Back", parent, new Vector3(0, 0, i % 2 * 10), new Vector3(120, 60, 0), false));
-				planes[i].firstPlaneMovementSpeed = i % 2 == 0 ? 0.002f : 0.001f;
-			}
 			CameraFlying cameraFlying = SceneKit.Add<CameraFlying>(cameraGo);
 			cameraFlying.distance = 20;
 			cameraFlying.backgroundAcceleration = 0.0001f;
-			cameraFlying.frontBackground = planes[2];
-			cameraFlying.backBackground = planes[3];
+			cameraFlying.frontBackground = SceneKit.Add<Background>(SceneKit.Rendered("Front", backgroundControl.flyingBackgrounds));
+			cameraFlying.frontBackground.firstPlaneMovementSpeed = 0.002f;
+			cameraFlying.backBackground = SceneKit.Add<Background>(SceneKit.Rendered("Back", backgroundControl.flyingBackgrounds, new Vector3(0, 0, 10)));
+			cameraFlying.backBackground.firstPlaneMovementSpeed = 0.001f;
 			CameraTransforming transforming = SceneKit.Add<CameraTransforming>(cameraGo);
-			transforming.backTransforming = GameData.Shape("BackTransforming", cameraGo, new Vector3(0, 0, 30), new Vector3(80, 60, 0), false);
+			transforming.backTransforming = SceneKit.Rendered("BackTransforming", cameraGo, new Vector3(0, 0, 30));
 			transforming.backTransforming.active = false;
-			transforming.maskTransforming = GameData.Shape("MaskTransforming", cameraGo, new Vector3(0, 0, 1), new Vector3(20, 15, 0), false);
+			transforming.maskTransforming = SceneKit.Rendered("MaskTransforming", cameraGo, new Vector3(0, 0, 1));
 			transforming.maskTransforming.renderer.sharedMaterial.SetColor("_TintColor", new Color(1, 1, 1, 0));
 			transforming.maskTransforming.active = false;
 			GameObject transformingCamera = SceneKit.Obj("TransformingCamera", cameraGo);
@@ -179,7 +162,7 @@ namespace Host
 			revive.timeScaleInit = 0.3f;
 			revive.timeScaleIncrease = 0.7f;
 			reviveGo.active = false;
-			GameObject visualHit = GameData.Shape("VisualHit", cameraGo, new Vector3(0, 0, 1), new Vector3(20, 15, 0), false);
+			GameObject visualHit = SceneKit.Obj("VisualHit", cameraGo);
 			visualHit.active = false;
 
 			// Managers
@@ -198,8 +181,6 @@ namespace Host
 			avatar.reviveEffect = revive;
 			avatar.visualHit = visualHit;
 			avatar.naturesEssence = essence;
-			avatar.naturesTouch = naturesTouch;
-			avatar.naturesDash = dash;
 			avatar.tribalMask = mask;
 			avatar.startingBoost = boost;
 			MissionManager missionManager = SceneKit.Add<MissionManager>(managers);
@@ -207,10 +188,8 @@ namespace Host
 
 			GameObject audio = SceneKit.Obj("Audio");
 			AudioControl audioControl = SceneKit.Add<AudioControl>(audio);
-			audioControl.backgroundMusic = Sound(audio, "BackgroundMusic");
 			audioControl.crystalAudio = Sound(audio, "Crystal");
 			audioControl.powerUpAudio = Sound(audio, "PowerUp");
-			audioControl.colideEnemyAudio = Sound(audio, "ColideEnemy");
 			audioControl.missionFeedbackAudio = Sound(audio, "MissionFeedback");
 			audioControl.characterDeathAudio = Sound(audio, "CharacterDeath");
 			audioControl.landingAudio = Sound(audio, "Landing");
@@ -254,9 +233,7 @@ namespace Host
 				GameObject slot = SceneKit.Obj("Mission " + i, missionsGo);
 				SceneKit.Add<LanguageFontAdjust>(SceneKit.Text("Name", slot).gameObject);
 				SceneKit.Add<LanguageFontAdjust>(SceneKit.Text("Description", slot).gameObject);
-				GameObject checkbox = GameData.Shape("Checkbox", slot, Vector3.zero, Vector3.one, false);
-				SceneKit.Add<Checkbox>(checkbox);
-				GameData.Shape("Check", checkbox, Vector3.zero, Vector3.one, false).renderer.enabled = false;
+				SceneKit.Checkbox(slot);
 			}
 			CurrentMissions currentMissions = SceneKit.Add<CurrentMissions>(missionsGo);
 			currentMissions.specialButton = special;
@@ -283,8 +260,8 @@ namespace Host
 			pause.missionsTransform = missionsGo.transform;
 
 			GameObject helpGo = SceneKit.Obj("HelpPopup", null, Gui);
-			Label("Text", SceneKit.Obj("terrainHelp", helpGo), "HelpTerrain");
-			Label("Text", SceneKit.Obj("flyHelp", helpGo), "HelpFly");
+			SceneKit.Label("Text", SceneKit.Obj("terrainHelp", helpGo), "HelpTerrain");
+			SceneKit.Label("Text", SceneKit.Obj("flyHelp", helpGo), "HelpFly");
 			GameObject pcInstructions = SceneKit.Obj("PCInstructions", helpGo);
 			HelpPopupControl help = SceneKit.Add<HelpPopupControl>(helpGo);
 			help.pausePopup = pause;
@@ -292,7 +269,6 @@ namespace Host
 			help.actionButton = tap;
 			help.pauseButton = pauseButton;
 			help.pcInstructions = pcInstructions.transform;
-			help.currentMissions = currentMissions;
 			Button<UIButton>("Play", helpGo, help, "Play");
 			Button<UIButton>("Back", helpGo, help, "Back");
 			Button<UIButton>("Help", pauseGo, help, "ShowHelpFromPause");
@@ -301,7 +277,6 @@ namespace Host
 
 			GameObject continueGo = SceneKit.Obj("ContinuePopup", null, Gui);
 			ContinuePopupControl continuePopup = SceneKit.Add<ContinuePopupControl>(continueGo);
-			continuePopup.pauseControl = pause;
 			continuePopup.specialButton = special;
 			continuePopup.actionButton = tap;
 			continuePopup.pauseButton = pauseButton;
@@ -310,7 +285,6 @@ namespace Host
 
 			GameObject consumablesGo = SceneKit.Obj("ConsumableItems", null, Gui);
 			HUDConsumableItensControl consumables = SceneKit.Add<HUDConsumableItensControl>(consumablesGo);
-			consumables.extraLifeTime = 5;
 			consumables.hidePosition = 1.2f;
 			consumables.showPosition = 0.85f;
 			consumables.moveSpeed = 5;
@@ -334,24 +308,22 @@ namespace Host
 			info.glove = Hidden("Glove", infoGo);
 			info.mask = Hidden("Mask", infoGo);
 			info.texts = SceneKit.Obj("Texts", infoGo);
-			info.titleText = Label("Title", info.texts, "Got Item0");
-			info.descriptionText = Label("Description", info.texts, "Got Item1");
+			info.titleText = SceneKit.Label("Title", info.texts, "Got Item0");
+			info.descriptionText = SceneKit.Label("Description", info.texts, "Got Item1");
 			info.texts.SetActiveRecursively(false);
 
 			GameObject completedGo = SceneKit.Obj("MissionCompleted", null, Gui + new Vector3(0, 700, 0));
 			SceneKit.Add<MissionCompleted>(completedGo);
 			GameObject completedMission = SceneKit.Obj("Mission", completedGo);
 			SceneKit.Text("Name", completedMission);
-			GameObject completedCheck = GameData.Shape("Checkbox", completedMission, Vector3.zero, Vector3.one, false);
-			SceneKit.Add<Checkbox>(completedCheck);
-			GameData.Shape("Check", completedCheck, Vector3.zero, Vector3.one, false).renderer.enabled = false;
+			SceneKit.Checkbox(completedMission);
 			missionManager.MissionDialog = completedGo.transform;
 
 			// Tutorial: the prompt panel, its highlight, and the segment on the pre-platform.
 			GameObject tutorialInfoGo = SceneKit.Obj("TutorialInfo", null, Gui);
 			TutorialInfo tutorialInfo = SceneKit.Add<TutorialInfo>(tutorialInfoGo);
-			tutorialInfo.infoText = Label("Text", tutorialInfoGo, "TutorialJump");
-			GameObject highlightGo = GameData.Shape("Highlight", tutorialInfoGo, Vector3.zero, Vector3.one, false);
+			tutorialInfo.infoText = SceneKit.Label("Text", tutorialInfoGo, "TutorialJump");
+			GameObject highlightGo = SceneKit.Obj("Highlight", tutorialInfoGo);
 			highlightGo.AddComponent<BoxCollider>();
 			tutorialInfo.highlight = SceneKit.Add<TutorialHighlight>(highlightGo);
 			GameObject tutorialGo = SceneKit.Obj("TutorialManager");

@@ -13,13 +13,9 @@ namespace Host
 
 			GameObject row = SceneKit.Obj("Mission");
 			SceneKit.Add<UIListItem>(row);
-			Art.Rendered<SpriteText>(SceneKit.Obj("Name", row));
-			GameObject description = SceneKit.Obj("Description", row);
-			Art.Rendered<SpriteText>(description);
-			SceneKit.Add<LanguageText>(description);
-			GameObject checkbox = SceneKit.Obj("Checkbox", row);
-			Art.Rendered<Checkbox>(checkbox);
-			SceneKit.Obj("Check", checkbox).AddComponent<MeshRenderer>().enabled = false;
+			SceneKit.Text("Name", row);
+			SceneKit.Label("Description", row, null);
+			SceneKit.Checkbox(row);
 			manager.prefab = SceneKit.Prefab(row).transform;
 		}
 	}
