@@ -15,7 +15,7 @@ public class PlatformController : MonoBehaviour
 	public GameObject prePlatform;
 	public int poolSize = 6;
 	public float aheadDistance = 60;
-	public Range gap = new Range(3, 8);
+	public Range gap = new Range(0, 8);
 	public Range step = new Range(-3, 2);
 	public float jumpMargin = 0.7f;
 	public float normalUpdateTime = 0.2f;

@@ -56,7 +56,6 @@ namespace Host
 			item.description = key + "Desc";
 			item.icon = SceneKit.Blank();
 			item.normalPrice = price;
-			item.thumbstarPrice = price;
 		}
 
 		static void Consumable(GameObject parent, ItemData.ItemGroup group, string key, float price)

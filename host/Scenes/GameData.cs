@@ -27,23 +27,16 @@ namespace Host
 			game.hard = Level(5000, 1, GameManager.Difficulty.Hard, 0.7f, 1);
 		}
 
-		public static Mesh BoxMesh(Vector3 size)
+		// A blank art placeholder: a box mesh and its renderer, optionally solid through a MeshCollider.
+		public static GameObject Shape(string name, GameObject parent, Vector3 position, Vector3 size, bool solid)
 		{
+			GameObject go = SceneKit.Rendered(name, parent, position);
 			Vector3 h = size * 0.5f;
 			Mesh mesh = new Mesh();
 			mesh.vertices = new Vector3[] {
 				new Vector3(-h.x, -h.y, -h.z), new Vector3(h.x, -h.y, -h.z), new Vector3(-h.x, h.y, -h.z), new Vector3(h.x, h.y, -h.z),
 				new Vector3(-h.x, -h.y, h.z), new Vector3(h.x, -h.y, h.z), new Vector3(-h.x, h.y, h.z), new Vector3(h.x, h.y, h.z) };
-			return mesh;
-		}
-
-		// A blank art placeholder: mesh and renderer with a blank material, optionally solid through a MeshCollider.
-		public static GameObject Shape(string name, GameObject parent, Vector3 position, Vector3 size, bool solid)
-		{
-			GameObject go = SceneKit.Obj(name, parent, position);
-			Mesh mesh = BoxMesh(size);
 			go.AddComponent<MeshFilter>().sharedMesh = mesh;
-			go.AddComponent<MeshRenderer>().sharedMaterial = SceneKit.Blank();
 			if (solid)
 				go.AddComponent<MeshCollider>().sharedMesh = mesh;
 			return go;

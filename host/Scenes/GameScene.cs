@@ -135,7 +135,6 @@ namespace Host
 			backgroundControl.runningBackgrounds = SceneKit.Obj("RunningBackgrounds", backgrounds);
 			backgroundControl.flyingBackgrounds = SceneKit.Obj("FlyingBackgrounds", backgrounds);
 			CameraFlying cameraFlying = SceneKit.Add<CameraFlying>(cameraGo);
-			cameraFlying.distance = 20;
 			cameraFlying.backgroundAcceleration = 0.0001f;
 			cameraFlying.frontBackground = SceneKit.Add<Background>(SceneKit.Rendered("Front", backgroundControl.flyingBackgrounds));
 			cameraFlying.frontBackground.firstPlaneMovementSpeed = 0.002f;
@@ -168,7 +167,6 @@ namespace Host
 			// Managers
 			GameObject managers = SceneKit.Obj("GameManager");
 			GameManager game = SceneKit.Add<GameManager>(managers);
-			game.initialLives = 3;
 			GameData.Levels(game);
 			SceneKit.Add<LevelManager>(managers);
 			SceneKit.Add<LifeManager>(managers);
@@ -214,8 +212,6 @@ namespace Host
 			prePlatform.active = false;
 			PlatformController platforms = SceneKit.Add<PlatformController>(SceneKit.Obj("Platforms", null, new Vector3(-5, 0, 0)));
 			platforms.prefabs = GameData.Platforms();
-			platforms.limit = new Range(-8, 8);
-			platforms.gap = new Range(0, 8);
 			platforms.prePlatform = prePlatform;
 			SceneKit.Add<TrunkController>(SceneKit.Obj("Trunks")).prefabs = GameData.Trunks();
 

@@ -52,9 +52,7 @@ namespace Host
 		{
 			UIButton button = SceneKit.Control<UIButton>(name, menu, effect, method);
 			buttons.Add(button.transform);
-			ParticleAnimator particles = SceneKit.Add<ParticleAnimator>(SceneKit.Obj("Particles", button.gameObject));
-			particles.colorAnimation = new Color[5];
-			return particles;
+			return SceneKit.Add<ParticleAnimator>(SceneKit.Obj("Particles", button.gameObject));
 		}
 	}
 }
