@@ -10,7 +10,7 @@ namespace Host
 	/// </summary>
 	public static class GameData
 	{
-		public static Level Level(float distance, float speedIncrease, GameManager.Difficulty difficulty, float min, float max)
+		static Level Level(float distance, float speedIncrease, GameManager.Difficulty difficulty, float min, float max)
 		{
 			Level level = new Level();
 			level.distance = distance;
@@ -52,9 +52,9 @@ namespace Host
 		}
 
 		// A flat piece: begin at its origin, end at (width, 0), the top surface on y = 0.
-		public static Platform Piece(string name, GameObject parent, Vector3 position, float width)
+		static Platform Piece(string name, float width)
 		{
-			GameObject go = SceneKit.Obj(name, parent, position);
+			GameObject go = SceneKit.Obj(name);
 			Shape("platform_notrans", go, new Vector3(width / 2, -1, 0), new Vector3(width, 2, 6), true);
 			Platform platform = go.AddComponent<Platform>();
 			platform.prefabs = new Platform[0];
@@ -78,7 +78,7 @@ namespace Host
 					spots.hardSpots.Add(new Spot(new Vector3(x, 4.5f, 0)));
 				spots.enemiesSpots.Add(new Spot(new Vector3(Mathf.Round(w * 0.65f), 0, 0)));
 				Engine.RegisterResource("PlatformSpotsHolders/" + name, spots);
-				pieces[i] = Piece(name, null, Vector3.zero, w);
+				pieces[i] = Piece(name, w);
 				SceneKit.Prefab(pieces[i].gameObject);
 			}
 			return pieces;
@@ -115,7 +115,7 @@ namespace Host
 		{
 			GameObject go = SceneKit.Obj(name, parent, position);
 			Trigger(go, new Vector3(0, 1.5f, 0), new Vector3(1.5f, 3, 1.5f));
-			go.AddComponent<Rigidbody>().isKinematic = true;
+			go.AddComponent<Rigidbody>();
 			Clips(go, "cut", "idle1", "idle2", "idle3", "death", "dangle");
 			GameObject hit = SceneKit.Obj("Hit", go);
 			Trigger(hit, new Vector3(0, 1.25f, 0), new Vector3(1.2f, 2.5f, 2));
@@ -147,7 +147,7 @@ namespace Host
 			return pickup;
 		}
 
-		public static T Tutorial<T>(string name, GameObject parent, float x, string textKey, Transform highlight, float bottom = -2) where T : TutorialTrigger
+		static T Tutorial<T>(string name, GameObject parent, float x, string textKey, Transform highlight, float bottom = -2) where T : TutorialTrigger
 		{
 			GameObject go = SceneKit.Obj(name, parent, new Vector3(x, (bottom + 6) / 2, 0));
 			Trigger(go, Vector3.zero, new Vector3(1, 6 - bottom, 4));
