@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class EdgeJump : MonoBehaviour
 {
-	public float distanceConst = 1.5f;
+	public float distanceConst;
 	public int edgeJumps;
 
 	private static EdgeJump _instance;

@@ -42,7 +42,6 @@ public class Running : MonoBehaviour, IMovement
 		_instance = this;
 		mode = Character.Mode.Running;
 		acceleration = new Vector3(0, -gravity, 0);
-		doubleJumpCounter = 0;
 	}
 
 	void Start ()
