@@ -74,6 +74,8 @@ public class NaturesTouch : MonoBehaviour
 	{
 		if (!press || !skillEnabled)
 			return;
+		if (Character.Instance.mode != Character.Mode.Running && Character.Instance.mode != Character.Mode.Flying)
+			return;
 		if (!GameManager.AskForActiveNaturesTouch())
 			return;
 		effect.SetActiveRecursively(true);
