@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class EdgeJump : MonoBehaviour
 {
-	public float distanceConst = 1.5f;
+	public float distanceConst;
 	public int edgeJumps;
 
 	private static EdgeJump _instance;
@@ -24,7 +24,6 @@ public class EdgeJump : MonoBehaviour
 	void Awake ()
 	{
 		_instance = this;
-		edgeJumps = 0;
 	}
 
 	public void Jumped (float x)

@@ -10,7 +10,7 @@ namespace Host
 	/// </summary>
 	public static class GameData
 	{
-		public static Level Level(float distance, float speedIncrease, GameManager.Difficulty difficulty, float min, float max)
+		static Level Level(float distance, float speedIncrease, GameManager.Difficulty difficulty, float min, float max)
 		{
 			Level level = new Level();
 			level.distance = distance;
@@ -27,23 +27,16 @@ namespace Host
 			game.hard = Level(5000, 1, GameManager.Difficulty.Hard, 0.7f, 1);
 		}
 
-		public static Mesh BoxMesh(Vector3 size)
+		// A blank art placeholder: a box mesh and its renderer, optionally solid through a MeshCollider.
+		public static GameObject Shape(string name, GameObject parent, Vector3 position, Vector3 size, bool solid)
 		{
+			GameObject go = SceneKit.Rendered(name, parent, position);
 			Vector3 h = size * 0.5f;
 			Mesh mesh = new Mesh();
 			mesh.vertices = new Vector3[] {
 				new Vector3(-h.x, -h.y, -h.z), new Vector3(h.x, -h.y, -h.z), new Vector3(-h.x, h.y, -h.z), new Vector3(h.x, h.y, -h.z),
 				new Vector3(-h.x, -h.y, h.z), new Vector3(h.x, -h.y, h.z), new Vector3(-h.x, h.y, h.z), new Vector3(h.x, h.y, h.z) };
-			return mesh;
-		}
-
-		// A blank art placeholder: mesh and renderer with a blank material, optionally solid through a MeshCollider.
-		public static GameObject Shape(string name, GameObject parent, Vector3 position, Vector3 size, bool solid)
-		{
-			GameObject go = SceneKit.Obj(name, parent, position);
-			Mesh mesh = BoxMesh(size);
 			go.AddComponent<MeshFilter>().sharedMesh = mesh;
-			go.AddComponent<MeshRenderer>().sharedMaterial = Art.Blank();
 			if (solid)
 				go.AddComponent<MeshCollider>().sharedMesh = mesh;
 			return go;
@@ -59,9 +52,9 @@ namespace Host
 		}
 
 		// A flat piece: begin at its origin, end at (width, 0), the top surface on y = 0.
-		public static Platform Piece(string name, GameObject parent, Vector3 position, float width)
+		static Platform Piece(string name, float width)
 		{
-			GameObject go = SceneKit.Obj(name, parent, position);
+			GameObject go = SceneKit.Obj(name);
 			Shape("platform_notrans", go, new Vector3(width / 2, -1, 0), new Vector3(width, 2, 6), true);
 			Platform platform = go.AddComponent<Platform>();
 			platform.prefabs = new Platform[0];
@@ -85,7 +78,7 @@ namespace Host
 					spots.hardSpots.Add(new Spot(new Vector3(x, 4.5f, 0)));
 				spots.enemiesSpots.Add(new Spot(new Vector3(Mathf.Round(w * 0.65f), 0, 0)));
 				Engine.RegisterResource("PlatformSpotsHolders/" + name, spots);
-				pieces[i] = Piece(name, null, Vector3.zero, w);
+				pieces[i] = Piece(name, w);
 				SceneKit.Prefab(pieces[i].gameObject);
 			}
 			return pieces;
@@ -121,16 +114,14 @@ namespace Host
 		public static Enemy Enemy(string name, GameObject parent, Vector3 position, bool treeClimber)
 		{
 			GameObject go = SceneKit.Obj(name, parent, position);
-			Shape("Body", go, new Vector3(0, 1.25f, 0), new Vector3(1, 2.5f, 1), false);
 			Trigger(go, new Vector3(0, 1.5f, 0), new Vector3(1.5f, 3, 1.5f));
-			go.AddComponent<Rigidbody>().isKinematic = true;
+			go.AddComponent<Rigidbody>();
 			Clips(go, "cut", "idle1", "idle2", "idle3", "death", "dangle");
 			GameObject hit = SceneKit.Obj("Hit", go);
 			Trigger(hit, new Vector3(0, 1.25f, 0), new Vector3(1.2f, 2.5f, 2));
 			hit.AddComponent<CharacterHit>();
 			Enemy enemy = go.AddComponent<Enemy>();
 			enemy.treeClimber = treeClimber;
-			enemy.capsuleFire = SceneKit.Obj("CapsuleFire", go, new Vector3(0, 1.5f, 0));
 			return enemy;
 		}
 
@@ -144,7 +135,7 @@ namespace Host
 
 		public static T Pickup<T>(string name, GameObject parent, Vector3 position) where T : Pickup
 		{
-			GameObject go = Shape(name, parent, position, new Vector3(0.6f, 0.6f, 0.6f), false);
+			GameObject go = SceneKit.Obj(name, parent, position);
 			Trigger(go, Vector3.zero, Vector3.one);
 			return go.AddComponent<T>();
 		}
@@ -156,7 +147,7 @@ namespace Host
 			return pickup;
 		}
 
-		public static T Tutorial<T>(string name, GameObject parent, float x, string textKey, Transform highlight, float bottom = -2) where T : TutorialTrigger
+		static T Tutorial<T>(string name, GameObject parent, float x, string textKey, Transform highlight, float bottom = -2) where T : TutorialTrigger
 		{
 			GameObject go = SceneKit.Obj(name, parent, new Vector3(x, (bottom + 6) / 2, 0));
 			Trigger(go, Vector3.zero, new Vector3(1, 6 - bottom, 4));
