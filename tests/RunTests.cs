@@ -173,6 +173,32 @@ public class RunTests
 		RunToResults();
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AFallEndsTheRun(bool fairy)
+	{
+		Game.Start();
+		InventoryDispatcher.getConsumableByType(ItemData.ItemGroup.Fairy).count = fairy ? 1 : 0;
+		Game.Do("load GameScene", "run 3", "tap CurrentMissions/TutorialToggle", "key Return");
+		Character character = Character.Instance;
+		for (int i = 0; i < 600 && character.mode != Character.Mode.Dead; i++)
+			Engine.RunFrames(1);
+		Assert.True(GameManager.Lives > 0);
+		Assert.True(character.myTransform.position.y < PlatformController.Instance.limit.min - 10);
+		if (!fairy)
+		{
+			RunToResults();
+			return;
+		}
+		Game.Do("run 30");
+		Assert.True(ContinuePopupControl.Instance.gameObject.active && GameManager.isPaused());
+		Game.Do("tap ContinuePopup/Yes", "run 30");
+		Assert.Equal(Character.Mode.Running, character.mode);
+		Assert.True(character.controller.isGrounded);
+		Assert.Equal(0, InventoryDispatcher.getConsumableByType(ItemData.ItemGroup.Fairy).count);
+	}
+
 	[Fact]
 	public void LivesAreNeverShownAboveTheMaximum()
 	{

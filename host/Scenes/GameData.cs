@@ -58,37 +58,31 @@ namespace Host
 			return box;
 		}
 
-		// A flat piece: begin at its origin, end at (width, 0), the top surface on y = 0.
-		public static Platform Piece(string name, GameObject parent, Vector3 position, float width)
+		public static Platform[] Platforms()
 		{
-			GameObject go = SceneKit.Obj(name, parent, position);
+			return new Platform[] { Piece("Platform1", 24), Piece("Platform2", 36), Piece("Platform3", 48) };
+		}
+
+		// A flat prefab piece: begin at its origin, end at (width, 0), top on y = 0; spots (registered under its name): energy every 3, hard pickups at thirds, an enemy every 24.
+		public static Platform Piece(string name, float width)
+		{
+			PlatformSpotsHolder spots = ScriptableObject.CreateInstance<PlatformSpotsHolder>();
+			for (float x = 8; x <= width - 3; x += 3)
+				spots.normalSpots.Add(new Spot(new Vector3(x, 1.5f, 0)));
+			for (float x = width / 3; x < width; x += width / 3)
+				spots.hardSpots.Add(new Spot(new Vector3(x, 4.5f, 0)));
+			for (float x = 16; x < width; x += 24)
+				spots.enemiesSpots.Add(new Spot(new Vector3(x, 0, 0)));
+			Engine.RegisterResource("PlatformSpotsHolders/" + name, spots);
+
+			GameObject go = SceneKit.Obj(name);
 			Shape("platform_notrans", go, new Vector3(width / 2, -1, 0), new Vector3(width, 2, 6), true);
 			Platform platform = go.AddComponent<Platform>();
 			platform.prefabs = new Platform[0];
 			platform.begin = Vector3.zero;
 			platform.end = new Vector3(width, 0, 0);
+			SceneKit.Prefab(go);
 			return platform;
-		}
-
-		public static Platform[] Platforms()
-		{
-			float[] widths = { 24, 36, 48 };
-			Platform[] pieces = new Platform[widths.Length];
-			for (int i = 0; i < widths.Length; i++)
-			{
-				float w = widths[i];
-				string name = "Platform" + (i + 1);
-				PlatformSpotsHolder spots = ScriptableObject.CreateInstance<PlatformSpotsHolder>();
-				for (float x = 8; x <= w - 3; x += 3)
-					spots.normalSpots.Add(new Spot(new Vector3(x, 1.5f, 0)));
-				for (float x = w / 3; x < w; x += w / 3)
-					spots.hardSpots.Add(new Spot(new Vector3(x, 4.5f, 0)));
-				spots.enemiesSpots.Add(new Spot(new Vector3(Mathf.Round(w * 0.65f), 0, 0)));
-				Engine.RegisterResource("PlatformSpotsHolders/" + name, spots);
-				pieces[i] = Piece(name, null, Vector3.zero, w);
-				SceneKit.Prefab(pieces[i].gameObject);
-			}
-			return pieces;
 		}
 
 		// Trunks stand with their bottom (begin) on the platforms' lower limit; enemies climb them, energy floats beside.

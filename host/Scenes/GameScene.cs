@@ -235,9 +235,10 @@ namespace Host
 			GameObject prePlatform = GameData.Shape("PrePlatform", null, new Vector3(-85, -1, 0), new Vector3(160, 2, 6), true);
 			prePlatform.active = false;
 			PlatformController platforms = SceneKit.Add<PlatformController>(SceneKit.Obj("Platforms", null, new Vector3(-5, 0, 0)));
-			platforms.prefabs = GameData.Platforms();
+			// A long first piece keeps the opening free of gaps; every later gap (3 or more) is one to jump.
+			Platform[] pieces = GameData.Platforms();
+			platforms.prefabs = new Platform[] { GameData.Piece("Start", 168), pieces[0], pieces[1], pieces[2] };
 			platforms.limit = new Range(-8, 8);
-			platforms.gap = new Range(0, 8);
 			platforms.prePlatform = prePlatform;
 			SceneKit.Add<TrunkController>(SceneKit.Obj("Trunks")).prefabs = GameData.Trunks();
 
