@@ -5,8 +5,6 @@ public abstract class AutoSpriteControlBase : MonoBehaviour
 {
 	public MonoBehaviour scriptWithMethodToInvoke;
 	public string methodToInvoke = "";
-	public POINTER_INFO.INPUT_EVENT whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
-	public float delay;
 	[SerializeField] bool m_controlIsEnabled = true;
 	[System.NonSerialized] EZInputDelegate inputDelegate;
 
@@ -45,7 +43,7 @@ public abstract class AutoSpriteControlBase : MonoBehaviour
 
 	protected void InvokeOn(POINTER_INFO.INPUT_EVENT evt)
 	{
-		if (evt == whenToInvoke && scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke))
-			scriptWithMethodToInvoke.Invoke(methodToInvoke, delay);
+		if (evt == POINTER_INFO.INPUT_EVENT.TAP && scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke))
+			scriptWithMethodToInvoke.Invoke(methodToInvoke, 0);
 	}
 }

@@ -118,7 +118,6 @@ public static class Mathf {
 	public static float Sin(float f) => (float)Math.Sin(f); public static float Cos(float f) => (float)Math.Cos(f);
 	public static float Tan(float f) => (float)Math.Tan(f);
 	public static float Floor(float f) => (float)Math.Floor(f);
-	public static float Round(float f) => (float)Math.Round(f);
 }
 public static class Random {
 	static System.Random r = new System.Random(0);

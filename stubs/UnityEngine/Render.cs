@@ -9,7 +9,6 @@ public class Mesh : Object {
 }
 public class MeshFilter : Component {
 	public Mesh sharedMesh;
-	public Mesh mesh { set => sharedMesh = value; }
 }
 public class Shader : Object { public static Shader Find(string n) => new Shader { name = n }; }
 public class Material : Object {
@@ -31,12 +30,12 @@ public class Renderer : Component {
 	public bool enabled = true;
 	Material mat;
 	int instFor;
-	public Material sharedMaterial { get => mat ??= new Material { name = "Default-Diffuse" }; set => mat = value; }
+	public Material sharedMaterial => mat ??= new Material { name = "Default-Diffuse" };
 	public Material material {
 		get { if (instFor != id) { instFor = id; mat = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)" }; } return mat; }
 		set { mat = value; instFor = id; }
 	}
-	public virtual Bounds bounds { get { Mesh m = GetComponent<MeshFilter>()?.sharedMesh; return m == null ? new Bounds(transform.position, Vector3.zero) : MeshBounds(m); } }
+	public Bounds bounds { get { Mesh m = GetComponent<MeshFilter>()?.sharedMesh; return m == null ? new Bounds(transform.position, Vector3.zero) : MeshBounds(m); } }
 	internal Bounds MeshBounds(Mesh m) {
 		Bounds b = new Bounds(transform.TransformPoint(m.bounds.center), Vector3.zero);
 		for (int i = 0; i < 8; i++) b.Encapsulate(transform.TransformPoint(m.bounds.center + Vector3.Scale(m.bounds.extents, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
@@ -44,17 +43,14 @@ public class Renderer : Component {
 	}
 }
 public class MeshRenderer : Renderer { }
-public class SkinnedMeshRenderer : Renderer {
-	public Mesh sharedMesh;
-	public override Bounds bounds => sharedMesh == null ? base.bounds : MeshBounds(sharedMesh);
-}
+public class SkinnedMeshRenderer : Renderer { }
 public class TrailRenderer : Renderer { public float time = 5; }
 public class ParticleAnimator : Component { public float sizeGrow; public Color[] colorAnimation = new Color[5]; }
 public class TextMesh : Component { }
 public static class RenderSettings { public static bool fog; }
 public class Camera : Behaviour {
-	public float fieldOfView = 60, orthographicSize = 5;
-	public bool orthographic;
+	const float FieldOfView = 60;
+	public float orthographicSize = 5;
 	public static Camera main {
 		get {
 			Camera first = null;
@@ -63,7 +59,7 @@ public class Camera : Behaviour {
 		}
 	}
 	public float aspect => (float)Screen.width / Screen.height;
-	Vector2 Half(float z) { float h = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z; return new Vector2(h * aspect, h); }
+	Vector2 Half(float z) { float h = Mathf.Tan(FieldOfView * 0.5f * Mathf.Deg2Rad) * z; return new Vector2(h * aspect, h); }
 	public Vector3 WorldToViewportPoint(Vector3 p) {
 		Vector3 v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
 		Vector2 h = Half(v.z);
