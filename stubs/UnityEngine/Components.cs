@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: Component, Behaviour, MonoBehaviour (Invoke, coroutines, messages)
-using System;
 using System.Collections;
 namespace UnityEngine {
 public class Component : Object {

@@ -77,7 +77,6 @@ static class World {
 	internal static IEnumerable<Object> Find(Type t) {
 		foreach (GameObject g in objects.ToArray()) {
 			if (!g.Live) continue;
-			if (t == typeof(GameObject) || t == typeof(Object)) yield return g;
 			foreach (Component c in g.comps) if (t.IsInstanceOfType(c)) yield return c;
 		}
 	}

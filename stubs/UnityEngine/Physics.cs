@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: colliders as world boxes, CharacterController landing, triggers, line casts, Rigidbody state
-using System;
 using System.Collections.Generic;
 namespace UnityEngine {
 public enum RigidbodyConstraints { FreezeAll = 126 }
