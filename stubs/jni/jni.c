@@ -1,7 +1,8 @@
-/* JNI stand-in: the Java VM entry points of 001_part's JavaVM that the project calls; keeps whether the calling thread is attached. */
+/* JNI stand-in: the Java VM entry points 001_part's JavaVM binds to; keeps whether the calling thread is attached. */
 static __thread int attached;
 
 int DestroyJavaVM(void) { return 0; }
 int AttachCurrentThread(void) { attached = 1; return 0; }
+int AttachCurrentThreadAsDaemon(void) { attached = 1; return 0; }
 int DetachCurrentThread(void) { attached = 0; return 0; }
 int GetEnv(int version) { (void)version; return attached ? 0 : -2; }
