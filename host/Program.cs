@@ -18,10 +18,7 @@ namespace Host
 				Application.persistentDataPath = Path.Combine(Directory.GetCurrentDirectory(), "persistent");
 			Directory.CreateDirectory(Application.persistentDataPath);
 			Scenes.RegisterAll();
-			Run("load FirstScene");
-			for (int i = 0; i < 300 && (Application.loadedLevelName != "StartMenuScene" || AVPlayerManager.playingMovie); i++)
-				Engine.RunFrames(1);
-			Engine.RunFrames(1);
+			Start();
 			Run("state");
 			Run("texts");
 
@@ -38,6 +35,15 @@ namespace Host
 			}
 			Run("quit");
 			return 0;
+		}
+
+		// The first scene, then frames until the menu is up and the intro movie has ended.
+		public static void Start()
+		{
+			Run("load FirstScene");
+			for (int i = 0; i < 300 && (Application.loadedLevelName != "StartMenuScene" || AVPlayerManager.playingMovie); i++)
+				Engine.RunFrames(1);
+			Engine.RunFrames(1);
 		}
 
 		public static bool Run(string line)

@@ -27,9 +27,7 @@ static class Game
 		typeof(Profile).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Profile.lastSaveTime = 0;
 		Application.persistentDataPath = profileFolder ?? Directory.CreateTempSubdirectory("cynorex").FullName;
-		Engine.LoadScene("FirstScene");
-		for (int i = 0; i < 300 && Application.loadedLevelName != "StartMenuScene"; i++)
-			Engine.RunFrames(1);
+		Host.Program.Start();
 		return Application.persistentDataPath;
 	}
 
