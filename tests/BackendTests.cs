@@ -46,6 +46,7 @@ public class BackendTests
 			string again = Click("AppInstallationFirstSync", log);
 			Assert.Equal(2 * Regex.Matches(first, "item -- ").Count, Regex.Matches(again, "item -- ").Count);
 			Assert.Contains("CurrencyAmount -- 500", Click("CommitBuy", log));
+			Assert.Contains("CurrencyAmount -- -500", Click("SubtractCoinSync", log));
 
 			Host.BackendTestScene.StopServer();
 			Assert.Contains("errorMessage -- sync", Click("JustSync", log));

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -54,6 +55,8 @@ public class MenuTests
 			Game.Do("tap HUD/TapButton", "run 5");
 		Assert.False(GameManager.isPaused());
 		Assert.False(Profile.RunTutorial);
+		// The finished step leaves nothing waiting for the end of the flight.
+		Assert.Null(typeof(Transforming).GetField("OnExitFlyingMode", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 		Game.Do("load GameScene", "run 3");
 		Assert.Equal("Off", TutorialManager.Instance.button.StateName);
 	}

@@ -40,6 +40,8 @@ public class RunTests
 		Assert.Equal(0, Profile.TotalCoins);
 		foreach (string started in new[] { "[analytics] session start", "[ads] connected", "[billing] init" })
 			Assert.Contains(started, log.ToString());
+		// The portal button sits at the top right: one button width in from the screen's width.
+		Assert.Contains("[thumbr] button shown at (" + (Screen.width - Thumbr.buttonSize.x) + ", " + Thumbr.buttonSize.y + ")", log.ToString());
 		Assert.Contains("Menu/Coins: 0", Game.Do("run 1", "texts"));
 
 		Profile.TotalCoins = 800;
@@ -48,6 +50,14 @@ public class RunTests
 		Assert.Contains("Menu/Coins: 800", texts);
 		Assert.Contains("Menu/Available/Count: 4", texts);
 		Assert.Contains("<totalCoins>800</totalCoins>", Saved(folder));
+
+		// On iOS analytics starts its session through the iOS plug-in, with the Android one left alone.
+		log = new StringWriter();
+		Console.SetOut(log);
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		try { Game.Start(); } finally { Console.SetOut(console); Application.platform = RuntimePlatform.Android; }
+		Assert.Contains("[analytics] ios session start", log.ToString());
+		Assert.DoesNotContain("[analytics] session start", log.ToString());
 	}
 
 	[Fact]
@@ -127,6 +137,42 @@ public class RunTests
 		Assert.False(Profile.RunTutorial);
 		Assert.Equal(2, InventoryDispatcher.getConsumableList()[0].count);
 		Assert.Contains("Menu/Coins: " + coins, Game.Do("run 1", "texts"));
+
+		// A save that can't be opened starts a new profile that is never saved over it.
+		string path = Path.Combine(folder, "game_data.xml"), kept = File.ReadAllText(path);
+		using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+		{
+			Game.Start(folder);
+			Assert.Equal(0, Profile.TotalCoins);
+			Game.Do("quit");
+		}
+		Assert.Equal(kept, File.ReadAllText(path));
+		// A save that can't be decrypted starts a new profile, saved in its place.
+		File.WriteAllText(path, "broken");
+		Game.Start(folder);
+		Assert.Equal(0, Profile.TotalCoins);
+		Assert.Contains("<totalCoins>0</totalCoins>", Saved(folder));
+	}
+
+	[Fact]
+	public void ClonedPiecesFindTheSpotsOfTheirOwnName()
+	{
+		StartRun();
+		// Names ending in letters of "(Clone)": only the suffix is taken off.
+		Trunk trunk = Host.GameData.Trunks()[0];
+		trunk.gameObject.name = "TrunkLine";
+		Engine.RegisterResource("TrunkSpotsHolders/TrunkLine", Resources.Load("TrunkSpotsHolders/Trunk1"));
+		StringWriter log = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			UnityEngine.Object.Instantiate(Host.GameData.Piece("PlatformLine", 24));
+			UnityEngine.Object.Instantiate(trunk);
+			Engine.RunFrames(1);
+		}
+		finally { Console.SetOut(console); }
+		Assert.DoesNotContain("nao encontrado", log.ToString());
 	}
 
 	[Fact]

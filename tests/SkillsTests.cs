@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -110,6 +111,13 @@ public class SkillsTests
 		}
 		Game.Do("run 20");
 		Assert.True(enemy.neutralized);
+		if (skill == "amulet")
+		{
+			// The dash over, its hit handler is gone, so the next dash's hits count once.
+			Assert.False(Character.Instance.CometMode);
+			WeaponHit hit = NaturesDash.Instance.effect.GetComponent<WeaponHit>();
+			Assert.Null(typeof(WeaponHit).GetField("OnHit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hit));
+		}
 		Assert.Equal(1, EnemyManager.Instance.neutralizedEnemies);
 		Assert.Equal(skill == "powerUp" ? 1 : 0, EnemyManager.Instance.neutralizedEnemiesByPowerUp);
 		Assert.Equal(3, LifeManager.Instance.lives);
@@ -172,7 +180,8 @@ public class SkillsTests
 		Assert.True(RandomEquip.UseRandomEquipInGame());
 		for (int pick = 1; pick <= 3; pick++)
 		{
-			if (pick > 1)
+			// The second pick comes in the same run as the first: the amulet takes the mask's place.
+			if (pick == 3)
 				Game.Do("load GameScene", "run 5", "key Return", "run 5");
 			RandomEquip pickup = RandomEquipInit.Instance.objectsParent.GetComponentsInChildren<RandomEquip>(true)[0];
 			pickup.gameObject.SetActiveRecursively(true);

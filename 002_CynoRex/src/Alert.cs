@@ -71,7 +71,7 @@ public class Alert : MonoBehaviour
 	public static void AskForReview ()
 	{
 		string title = LanguageManager.GetText("SystemAlert11");
-		string message = LanguageManager.GetText("SystemAlert11");
+		string message = LanguageManager.GetText("SystemAlert12");
 		// Arguments are launches until prompt, hours until first prompt and hours between prompts,
 		// in that order.
 		instance.alertPlugin.AskForReview(0, 2, 2, title, message, PersistentObject.Instance.appPackageName);

@@ -85,7 +85,7 @@ public class AvatarChangesManager : MonoBehaviour
 	{
 		NaturesTouch.Instance.DisableSkill();
 		NaturesDash.Instance.Desactive();
-		NaturesTouch.Instance.DisableSkill();
+		tribalMask.Desactive();
 	}
 
 	public void DisableChanges ()

@@ -14,7 +14,7 @@ public class Comet : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Spins the head about its up axis at 3000 degrees per second, independent of frame rate.
-		cometHead.Rotate( Vector3.up * Time.deltaTime * 3000.0f);
+		// Spins the head about its up axis at rotateSpeed degrees per second, independent of frame rate.
+		cometHead.Rotate( Vector3.up * Time.deltaTime * rotateSpeed);
 	}
 }

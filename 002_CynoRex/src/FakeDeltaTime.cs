@@ -79,6 +79,7 @@ public class FakeDeltaTime : MonoBehaviour
 
                 if ( !invoke.repeating ) {
                     invokes.RemoveAt( i );
+                    i -= 1;
                 } else {
                     // A repeating timer restarts from now, so late frames push later calls back
                     // instead of catching up.

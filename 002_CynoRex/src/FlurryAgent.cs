@@ -24,9 +24,12 @@ public class FlurryAgent : MonoBehaviour
 	{
 		_instance = this;
 
-		// The session starts with the Android key on every platform, and no iOS session start is
-		// made here.
-		FlurryAndroid.onStartSession(androidKey);
+		if (Application.platform == RuntimePlatform.Android) {
+			FlurryAndroid.onStartSession(androidKey);
+		}
+		else if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			FlurryBinding.startSession(iosKey);
+		}
 	}
 
 	void OnApplicationQuit ()

@@ -16,8 +16,7 @@ public class NaturesDashEffect : MonoBehaviour
 		if (!weaponHit)
 			weaponHit = GetComponent<WeaponHit>();
 
-		// The hit handler is added on each enable and never removed here, so it runs once more per
-		// activation.
+		// The hit handler is added on each enable and removed on disable, so it runs once per hit.
 		Character.Instance.CometMode = true;
 		weaponHit.OnHit += OnHit;
 		Running.Instance.BlockMovement = true;
@@ -26,6 +25,7 @@ public class NaturesDashEffect : MonoBehaviour
 
 	void OnDisable ()
 	{
+		weaponHit.OnHit -= OnHit;
 		Running.Instance.BlockMovement = false;
 	}
 

@@ -50,9 +50,8 @@ public class Platform : Environment
     {
         if (!loadSpots) return;
 
-        // TrimEnd strips any trailing characters from the set in "(Clone)", not the literal
-        // suffix. The Resources asset name must match what is left.
-        string name   = gameObject.name.TrimEnd( "(Clone)".ToCharArray() );
+        // The Resources asset name must match the name without the "(Clone)" suffix.
+        string name   = gameObject.name.Replace( "(Clone)", "" );
         spotsHolder   = (PlatformSpotsHolder)Resources.Load( "PlatformSpotsHolders/" + name );
 
         // An empty holder stands in when the asset is missing, so SortSpots spawns nothing instead

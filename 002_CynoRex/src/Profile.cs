@@ -17,6 +17,7 @@ public class Profile : MonoBehaviour {
 	
 	#region Persistence
 	private static ProfileData _data = null;
+	private static bool saveNotRead = false;
 	private static object syncObj = new object();
 	#endregion
 	
@@ -198,8 +199,8 @@ public class Profile : MonoBehaviour {
     }
 	
 	/// <summary>
-	/// Returns a new profile when no file exists, and null when reading, decrypting or parsing
-	/// throws.
+	/// Returns a new profile when no file exists, when it can't be opened, and when reading,
+	/// decrypting or parsing throws.
 	/// </summary>
 	static ProfileData Load () {
 		FileStream stream = null;
@@ -210,6 +211,8 @@ public class Profile : MonoBehaviour {
             string fullPath = GetSaveFileFullPath();
 			
 			stream = GetFileStreamRead();
+			// A save that exists but can't be opened is kept: Save won't write the new profile over it.
+			saveNotRead = stream == null && File.Exists(fullPath);
 			
 			if (stream != null)
 			{
@@ -244,6 +247,9 @@ public class Profile : MonoBehaviour {
 		catch (Exception e) 
 		{
             Debug.LogWarning("[Profile:Load] Error:" + e.Message);
+			// A save that can't be decrypted or parsed is lost: the next save writes the new profile
+			// in its place.
+			temp = new ProfileData();
 		} 
 		finally 
 		{
@@ -257,11 +263,11 @@ public class Profile : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Does nothing until the profile has been loaded, so a save never replaces the file with
-	/// defaults that were never read.
+	/// Does nothing until the profile has been loaded, or while the existing file couldn't be opened,
+	/// so a save never replaces the file with defaults that were never read.
 	/// </summary>
 	public static void Save () {
-		if(_data == null)
+		if(_data == null || saveNotRead)
 		{
 			return;
 		}
@@ -470,13 +476,13 @@ public class ProfileData
 	public int totalCoins;
 	public int tapCoins;
 	public int billingCoins;
-	public System.Collections.Generic.List<int> missionsData;
+	public System.Collections.Generic.List<int> missionsData = new System.Collections.Generic.List<int>();
 	
-	public System.Collections.Generic.List<int> consumableItemsCount;
+	public System.Collections.Generic.List<int> consumableItemsCount = new System.Collections.Generic.List<int>();
 	
-	public System.Collections.Generic.List<bool> equipmentItemsBought;
+	public System.Collections.Generic.List<bool> equipmentItemsBought = new System.Collections.Generic.List<bool>();
 	
-	public int currentEquippedItem;
+	public int currentEquippedItem = -1;
 	
 	public bool itemFromFacebook;
 	

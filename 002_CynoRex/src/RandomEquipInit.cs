@@ -41,10 +41,11 @@ public class RandomEquipInit : MonoBehaviour
         public void ChangeState(bool enable, bool changePrePlatform)
         {
             ChangeObjectState(enable);
-            // This can only turn the pre-platform on. Passing false leaves it as it was.
+            // With changePrePlatform the pre-platform takes the same state as the objects. Passing
+            // false leaves it as it was.
             if (changePrePlatform)
             {
-                PlatformController.Instance.ChangeStatePrePlatform(changePrePlatform);
+                PlatformController.Instance.ChangeStatePrePlatform(enable);
             }
         }
 

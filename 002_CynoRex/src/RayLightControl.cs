@@ -26,6 +26,7 @@ public class RayLightControl : MonoBehaviour {
             if (rnd <= chancesToView) {
                 Vector3 pos = transform.position;
                 pos.x += 15.0f;
+                Instantiate(prefRayLight, pos, Quaternion.identity);
             }
             rayLightTimer = 0.0f;
         }

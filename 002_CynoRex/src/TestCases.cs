@@ -389,6 +389,7 @@ public class TestCases : MonoBehaviour
     public void BuyOK()
     {
         Debug.Log("BUYYYYYYYY OK!!!");
+        ClientComponent.Client.OnCommitBuy -= this.BuyOK;
     }
 
     void BuyByRealMoney()

@@ -31,8 +31,8 @@ public class Thumbr : MonoBehaviour
 
         ThumbrPlugin.Initialize();
         buttonSize = new Vector2(ThumbrPlugin.GetButtonWidth(), ThumbrPlugin.GetButtonHeight());
-        // x holds the plugin's window height and y its width, in that order.
-        windowSize = new Vector2(ThumbrPlugin.GetWindowHeight(), ThumbrPlugin.GetWindowWidth());
+        // x holds the plugin's window width and y its height.
+        windowSize = new Vector2(ThumbrPlugin.GetWindowWidth(), ThumbrPlugin.GetWindowHeight());
     }
 
     // Show button with predefined position.

@@ -26,6 +26,7 @@ public class ThumbrButton : MonoBehaviour
         // The same handlers are removed, so enabling again does not stack them.
         WebPage.OnOpen  -= Thumbr.HideButton;
         WebPage.OnClose -= ShowButton;
+        AVPlayerManager.movieEnded -= ShowButton;
 
         // Hide Thumbr (if has)
         Thumbr.HideButton();

@@ -34,7 +34,7 @@ public class Trunk : Environment
 
     private void LoadSpots()
     {
-        string name   = gameObject.name.TrimEnd( "(Clone)".ToCharArray() );
+        string name   = gameObject.name.Replace( "(Clone)", "" );
         spotsHolder   = (TrunkSpotsHolder)Resources.Load("TrunkSpotsHolders/" + name);
 
         // No fallback holder is created here, so a missing asset leaves spotsHolder null.

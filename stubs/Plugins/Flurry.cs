@@ -41,6 +41,11 @@ public static class FlurryAndroid
 
 public static class FlurryBinding
 {
+	public static void startSession(string apiKey)
+	{
+		Console.WriteLine("[analytics] ios session start");
+	}
+
 	public static void logEvent(string name, bool isTimed)
 	{
 		FlurryAndroid.Print(name, null, isTimed);
