@@ -34,13 +34,22 @@ static class Game
 	// Runs host commands (as typed at the host) and returns what the game printed meanwhile.
 	public static string Do(params string[] commands)
 	{
+		return Output(() =>
+		{
+			foreach (string command in commands)
+				Host.Program.Run(command);
+		});
+	}
+
+	// Runs the action and returns what the game printed meanwhile.
+	public static string Output(Action action)
+	{
 		StringWriter log = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(log);
 		try
 		{
-			foreach (string command in commands)
-				Host.Program.Run(command);
+			action();
 		}
 		finally
 		{

@@ -30,18 +30,15 @@ public class RunTests
 	[Fact]
 	public void StartUpCreatesProfileAndMenuShowsCoinsAndAffordableItems()
 	{
-		StringWriter log = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(log);
-		string folder;
-		try { folder = Game.Start(); } finally { Console.SetOut(console); }
+		string folder = null;
+		string log = Game.Output(() => folder = Game.Start());
 		Assert.Equal("StartMenuScene", Application.loadedLevelName);
 		Assert.False(string.IsNullOrEmpty(Profile.userId));
 		Assert.Equal(0, Profile.TotalCoins);
 		foreach (string started in new[] { "[analytics] session start", "[ads] connected", "[billing] init" })
-			Assert.Contains(started, log.ToString());
+			Assert.Contains(started, log);
 		// The portal button sits at the top right: one button width in from the screen's width.
-		Assert.Contains("[thumbr] button shown at (" + (Screen.width - Thumbr.buttonSize.x) + ", " + Thumbr.buttonSize.y + ")", log.ToString());
+		Assert.Contains("[thumbr] button shown at (" + (Screen.width - Thumbr.buttonSize.x) + ", " + Thumbr.buttonSize.y + ")", log);
 		Assert.Contains("Menu/Coins: 0", Game.Do("run 1", "texts"));
 
 		Profile.TotalCoins = 800;
@@ -52,12 +49,10 @@ public class RunTests
 		Assert.Contains("<totalCoins>800</totalCoins>", Saved(folder));
 
 		// On iOS analytics starts its session through the iOS plug-in, with the Android one left alone.
-		log = new StringWriter();
-		Console.SetOut(log);
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		try { Game.Start(); } finally { Console.SetOut(console); Application.platform = RuntimePlatform.Android; }
-		Assert.Contains("[analytics] ios session start", log.ToString());
-		Assert.DoesNotContain("[analytics] session start", log.ToString());
+		try { log = Game.Output(() => Game.Start()); } finally { Application.platform = RuntimePlatform.Android; }
+		Assert.Contains("[analytics] ios session start", log);
+		Assert.DoesNotContain("[analytics] session start", log);
 	}
 
 	[Fact]
@@ -93,15 +88,11 @@ public class RunTests
 		Profile.TotalCoins = 1400;
 		Profile.PlayTime = 900;
 		Game.Do("load GameScene", "run 3", "tap CurrentMissions/TutorialToggle", "key Return", "run 150");
-		StringWriter log = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(log);
-		try
+		string log = Game.Output(() =>
 		{
 			LifeManager.Instance.ZeroLife();
 			RunToResults();
-		}
-		finally { Console.SetOut(console); }
+		});
 		int score = GameResult.Score, distance = GameResult.Distance;
 		Assert.True(score > 0 && distance > 0);
 		Assert.Equal(1400 + score, Profile.TotalCoins);
@@ -111,7 +102,7 @@ public class RunTests
 		foreach (string shown in new[] { "Results/Score: " + score, "Results/Distance: " + distance, "Results/BestRun: " + distance })
 			Assert.Contains(shown, texts);
 
-		Assert.Contains("[alert] New items", log.ToString());
+		Assert.Contains("[alert] New items", log);
 		Game.Do("alert Yes", "run 2");
 		Assert.Equal("EquipScene", Application.loadedLevelName);
 	}
@@ -162,17 +153,13 @@ public class RunTests
 		Trunk trunk = Host.GameData.Trunks()[0];
 		trunk.gameObject.name = "TrunkLine";
 		Engine.RegisterResource("TrunkSpotsHolders/TrunkLine", Resources.Load("TrunkSpotsHolders/Trunk1"));
-		StringWriter log = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(log);
-		try
+		string log = Game.Output(() =>
 		{
 			UnityEngine.Object.Instantiate(Host.GameData.Piece("PlatformLine", 24));
 			UnityEngine.Object.Instantiate(trunk);
 			Engine.RunFrames(1);
-		}
-		finally { Console.SetOut(console); }
-		Assert.DoesNotContain("nao encontrado", log.ToString());
+		});
+		Assert.DoesNotContain("nao encontrado", log);
 	}
 
 	[Fact]
