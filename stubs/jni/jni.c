@@ -1,4 +1,4 @@
-/* JNI stand-in: the Java VM entry points 001_part's JavaVM binds to; keeps whether the calling thread is attached. */
+/* JNI stand-in: the Java VM entry points the plug-in class JavaVM binds to; keeps whether the calling thread is attached. */
 static __thread int attached;
 
 int DestroyJavaVM(void) { return 0; }
