@@ -67,7 +67,7 @@ public class IlsClient
 	/// Sends the store list version, and the user's items and currency delta when given; the server
 	/// answers the currency total, the owned items and the store list.
 	/// </summary>
-	public void sync(string game, AldeNix storeItems, AldeNix userItems = null, LorleTia currency = null)
+	public void sync(string game, ItemList storeItems, ItemList userItems = null, CurrencyObj currency = null)
 	{
 		Hashtable req = new Hashtable();
 		req["id"] = ownId;

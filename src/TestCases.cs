@@ -19,15 +19,15 @@ public class TestCases : MonoBehaviour
     /// Local currency holds the pending delta to send, while the server copy holds the last total
     /// the server reported.
     /// </summary>
-    private LorleTia mUserCurrencyLocal = new LorleTia();
-    private LorleTia mUserCurrencyTotalServer = new LorleTia();
+    private CurrencyObj mUserCurrencyLocal = new CurrencyObj();
+    private CurrencyObj mUserCurrencyTotalServer = new CurrencyObj();
 
-    private AldeNix mUserItems = new AldeNix();
-    private AldeNix mStoreItems = new AldeNix();
+    private ItemList mUserItems = new ItemList();
+    private ItemList mStoreItems = new ItemList();
     /// <summary>
     /// Items waiting to be sent; emptied once the client raises OnCanFreeUserLocalCache.
     /// </summary>
-    private AldeNix mUserItemsRelative = new AldeNix();
+    private ItemList mUserItemsRelative = new ItemList();
 
     [System.Serializable]
     private class DataToSave
@@ -268,7 +268,7 @@ public class TestCases : MonoBehaviour
         ClientComponent.Client.OnCanFreeUserLocalCache -= this.clearInfoUserCacheToSever;
     }
 
-    void storeItemsChange(AldeNix obj)
+    void storeItemsChange(ItemList obj)
     {
         Debug.Log(" storeItemsChange response -- ");
         foreach (IlsItem item in obj.items)
@@ -281,7 +281,7 @@ public class TestCases : MonoBehaviour
         ClientComponent.Client.OnStoreItemsChange -= this.storeItemsChange;
     }
 
-    void userCurrencyChange(LorleTia obj)
+    void userCurrencyChange(CurrencyObj obj)
     {
         Debug.Log(" userCurrencyChange response -- ");
         mUserCurrencyTotalServer = obj;
@@ -291,7 +291,7 @@ public class TestCases : MonoBehaviour
         ClientComponent.Client.OnUserCurrencyChange -= this.userCurrencyChange;
     }
 
-    void userItemsChange(AldeNix obj)
+    void userItemsChange(ItemList obj)
     {
         Debug.Log(" userItemsChange response -- ");
         foreach (IlsItem item in obj.items)

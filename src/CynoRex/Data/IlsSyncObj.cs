@@ -14,9 +14,9 @@ namespace CynoRex.Data
 
 		public string result { get; set; }
 		public string error { get; set; }
-		public AldeNix shopItems { get; set; }
-		public AldeNix myItems { get; set; }
-		public LorleTia currency { get; set; }
+		public ItemList shopItems { get; set; }
+		public ItemList myItems { get; set; }
+		public CurrencyObj currency { get; set; }
 
 		#endregion
 
@@ -44,7 +44,7 @@ namespace CynoRex.Data
 					//CURRENCY
 					if(dataObj.Contains("currencyTotal") && dataObj["currencyTotal"].GetType().ToString() == "System.Collections.Hashtable"){
 						var currencyObjs = (Hashtable)dataObj["currencyTotal"];
-						data.currency = new LorleTia();
+						data.currency = new CurrencyObj();
 						data.currency.total = (int)((double)currencyObjs["value"]);
 						data.currency.version = (int)((double)currencyObjs["version"]);
 						Debug.Log("Tem Currency atualizado");
@@ -57,7 +57,7 @@ namespace CynoRex.Data
 						//my
 						if(itemsObj.Contains("my")&& itemsObj["my"].GetType().ToString() == "System.Collections.Hashtable"){
 							var myObj = (Hashtable)itemsObj["my"];
-							data.myItems = new AldeNix();
+							data.myItems = new ItemList();
 							data.myItems.version = (int)((double)myObj["version"]);
 							
 							// An owned list may omit items and stays empty. The shop branch
@@ -83,7 +83,7 @@ namespace CynoRex.Data
 						//shop
 						if(itemsObj.Contains("shop")&& itemsObj["shop"].GetType().ToString() == "System.Collections.Hashtable"){
 							var shopObj = (Hashtable)itemsObj["shop"];
-							data.shopItems = new AldeNix();
+							data.shopItems = new ItemList();
 							data.shopItems.version = (int)((double)shopObj["version"]);
 							ArrayList returnList = (ArrayList)shopObj["items"];
 							foreach(Hashtable o in returnList)

@@ -1,5 +1,5 @@
 using System;
 
 namespace CynoRex.Delegate {
-    public delegate void DelegateCurrencyObj(CynoRex.Data.LorleTia obj);
+    public delegate void DelegateCurrencyObj(CynoRex.Data.CurrencyObj obj);
 }

@@ -1,5 +1,5 @@
 using System;
 
 namespace CynoRex.Delegate {
-    public delegate void DelegateItemList(AldeNix obj);
+    public delegate void DelegateItemList(ItemList obj);
 }

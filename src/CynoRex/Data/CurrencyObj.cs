@@ -1,11 +1,10 @@
-// Models
 namespace CynoRex.Data
 {
 	/// <summary>
 	/// Currency total plus the version sent with it in sync data.
 	/// </summary>
 	[System.Serializable]
-	public class LorleTia {
+	public class CurrencyObj {
 		
 		public int total;
 		public int version;

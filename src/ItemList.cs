@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Item list with its version. items starts as an empty list.
 /// </summary>
 [System.Serializable]
-public class AldeNix {
+public class ItemList {
 	public int version;
 	public List<IlsItem> items = new List<IlsItem>();
 }
