@@ -26,8 +26,8 @@ internal class AdAndroid : IAdInterface
 	
 	public void init (string applicationId, string secretKey, string affl)
 	{
-		AndroidJavaClass activityClass = new AndroidJavaClass ("com.tapjoy.TapjoyLog");
-		activityClass.CallStatic ("enableLogging", true);
+		AndroidJavaClass tapjoyLog = new AndroidJavaClass ("com.tapjoy.TapjoyLog");
+		tapjoyLog.CallStatic ("enableLogging", true);
 		
 		AndroidJavaClass player = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		// Unity's current activity is the context handed to the connect request.

@@ -65,12 +65,12 @@ public class CurrentMissions : MonoBehaviour
         // Pausing and blocking in Start keep the run from starting while missions are on screen.
         GameManager.Pause(true);
         Block();
-		List<Mission> listKeys = MissionDispatcher.getLastDispatchedMissions();
+		List<Mission> missions = MissionDispatcher.getLastDispatchedMissions();
 		
 		// There are always three slots; slots without a mission are hidden.
 		for (int i = 0; i < 3; i++)
 		{
-			Mission mission = i < listKeys.Count ? listKeys[i] : null;
+			Mission mission = i < missions.Count ? missions[i] : null;
 			ConfigureMission("Mission " + (i + 1), mission);
 		}
 	}

@@ -160,14 +160,14 @@ public class ForestParticles : MonoBehaviour {
                 instParticles[i].lifeTime = Random.Range(minLifetime, maxLifetime);
 
                 // Throws if positionsToEmit is empty.
-                int rndPositions = Random.Range(0, positionsToEmit.Length);
+                int rndIndex = Random.Range(0, positionsToEmit.Length);
                 Vector3 rndPosition = new Vector3(
                     Random.Range(-rndPositionToEmit.x, rndPositionToEmit.x),
                     Random.Range(-rndPositionToEmit.y, rndPositionToEmit.y),
                     Random.Range(-rndPositionToEmit.z, rndPositionToEmit.z)
                 );
 
-                instParticles[i].partTransform.position = positionsToEmit[rndPositions].position + rndPosition;
+                instParticles[i].partTransform.position = positionsToEmit[rndIndex].position + rndPosition;
 
                 instParticles[i].Revive();
                 emited++;

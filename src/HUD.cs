@@ -72,16 +72,16 @@ public class HUD : MonoBehaviour
 		Transform wood = transform.FindChild("Wood");
 
 		// Only children of Wood whose name contains "Life" count as life icons.
-		foreach (Transform items in wood)
+		foreach (Transform child in wood)
 		{
-			if (items.name.Contains("Life"))
+			if (child.name.Contains("Life"))
 			{
-				lives.Add(items.GetComponent<Life>());
+				lives.Add(child.GetComponent<Life>());
 			}
 		}
 
-		Transform scaore = transform.FindChild("Score");
-		score = scaore.GetComponent<SpriteText>() ;
+		Transform scoreTransform = transform.FindChild("Score");
+		score = scoreTransform.GetComponent<SpriteText>() ;
 		
 		Transform dist = transform.FindChild("Distance");
 		distance = dist.GetComponent<SpriteText>() ;
@@ -151,11 +151,11 @@ public class HUD : MonoBehaviour
 	
 	public void OnLivesUpdated(int livesNumber)
 	{
-		char[] digitos = "Life".ToCharArray();
+		char[] lifeLetters = "Life".ToCharArray();
         foreach (Life life in lives)
         {
             // Icons must be named Life followed by a number, such as Life2, or parsing throws.
-            int lifeNumber = int.Parse(life.name.TrimStart(digitos));
+            int lifeNumber = int.Parse(life.name.TrimStart(lifeLetters));
 			life.Enable(lifeNumber <= livesNumber);
 			// Icons above the maximum are hidden, not just dimmed.
 			life.gameObject.active = lifeNumber <= LifeManager.Instance.maxLives;

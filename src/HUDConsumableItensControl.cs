@@ -219,16 +219,16 @@ public class HUDConsumableItensControl : MonoBehaviour
 	/// </summary>
 	private void AlignItems()
 	{
-		int i = visibleItems.Count;
+		int count = visibleItems.Count;
 
 		float buttonDist = Screen.width*buttonDistance;
 
 		// With no visible items this is a harmless half-step positive and the loop does not run.
-		float endPos = -((i-1)*buttonDist/2);
+		float endPos = -((count-1)*buttonDist/2);
 
 		float currPos = endPos;
 
-		for(int j = 0;j<i; j++)
+		for(int j = 0;j<count; j++)
 		{
 			HUDConsumableItem item = visibleItems[j];
 			item.Alignment = currPos;
@@ -269,9 +269,9 @@ public class HUDConsumableItensControl : MonoBehaviour
 		// argument.
 		yield return new WaitForSeconds((float)param[1]);
 
-		List<HUDConsumableItem> items = (List<HUDConsumableItem>)param[0];
+		List<HUDConsumableItem> group = (List<HUDConsumableItem>)param[0];
 
-		foreach(HUDConsumableItem item in items)
+		foreach(HUDConsumableItem item in group)
 		{
 			// Removing before re-aligning closes the gap the hidden buttons leave.
 			visibleItems.Remove(item);

@@ -66,13 +66,13 @@ public class PauseControl : MonoBehaviour {
 	{
 		// The ad sits 100 above the bottom, scaled for screens narrower than 640: at 480 wide the
 		// offset is 75. x is the left edge of a 640-wide span centred on screen.
-		float calibrationFactor = 100f; 
+		float adOffset = 100f; 
 		if(Screen.width < 640)
 		{
 			float scale = Screen.width/640f;
-			calibrationFactor = scale*calibrationFactor;
+			adOffset = scale*adOffset;
 		}
-		PersistentObject.Instance.displayAd(Screen.width/2-320, Screen.height - (int) calibrationFactor);
+		PersistentObject.Instance.displayAd(Screen.width/2-320, Screen.height - (int) adOffset);
 		// Set before the children are activated, because activation runs their OnEnable.
 		enableSoundButton.mustIgnoreOnEnable = true;
 		gameObject.SetActiveRecursively (true);

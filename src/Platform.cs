@@ -70,7 +70,7 @@ public class Platform : Environment
     /// </summary>
     public ArrayList OnlyAvailable( float x, float y, out float min, out float max ) 
     {
-        ArrayList aa = new ArrayList();
+        ArrayList available = new ArrayList();
 
         min = int.MaxValue;
         max = int.MinValue;
@@ -82,11 +82,11 @@ public class Platform : Environment
             {
                 max = Mathf.Max( platform.Width(), max );
                 min = Mathf.Min( platform.Width(), min );
-                aa.Add( platform );
+                available.Add( platform );
             }
         }
 
-        return aa;
+        return available;
     }
 
     public Vector3 GetRespawnPosition()
