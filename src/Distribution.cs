@@ -148,7 +148,6 @@ public class Distribution : IDistribution<string, int>
 
     private bool Remove(string key, bool mustNormalize)
     {
-        bool success = probabilities.Remove(key);
-        return success;
+        return probabilities.Remove(key);
     }
 }

@@ -136,9 +136,7 @@ public class MissionManager : MonoBehaviour
 		// next step. Other missions done in the same tick are reported on later ticks.
 		foreach(Mission mission in missions)
 		{
-			bool isDone = mission.isDone(gameInfo);
-			
-			if(isDone)
+			if(mission.isDone(gameInfo))
 			{				
 				AudioControl.Instance.missionFeedbackAudio.Play();
 				GameManager.MissionCompletedEvent(mission);

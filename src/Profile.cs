@@ -217,8 +217,7 @@ public class Profile : MonoBehaviour {
 			if (stream != null)
 			{
 				StreamReader reader = new StreamReader(stream);
-	            string dataReadTrued = reader.ReadToEnd();
-				string decrypted = Decrypt(dataReadTrued);
+				string decrypted = Decrypt(reader.ReadToEnd());
 				
 				// The decrypted text goes back into a stream because XmlSerializer reads from a
 				// stream here and not from a string.

@@ -41,12 +41,7 @@ public class RandomEquipInfo : MonoBehaviour
     {
         if (showing && allowedToDisable)
         {
-            bool touched = false;
             if (Input.touches.Length > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
-            {
-                touched = true;
-            }
-            if (touched)
             {
                 Hide();
             }

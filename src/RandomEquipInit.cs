@@ -62,7 +62,6 @@ public class RandomEquipInit : MonoBehaviour
             // Range(0, 100) gives 0 to 99, so when random equipment is allowed the chance is 30 in
             // 100.
             int randomChance = Random.Range(0, 100);
-            bool use = RandomEquip.UseRandomEquipInGame() && randomChance < 30;
-            return use;
+            return RandomEquip.UseRandomEquipInGame() && randomChance < 30;
         }
 }

@@ -101,8 +101,6 @@ public class StartingBoost : EquipInGame
 	{
 		bool touched = false;
 
-		int mask = LayerMask.NameToLayer("Platform");
-
 		RaycastHit hit;
 
 		// Once the character passes the target, the landing point is recalculated from the current

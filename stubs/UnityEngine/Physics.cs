@@ -52,15 +52,6 @@ public class Rigidbody : Component {
 public struct RaycastHit {
 	public float distance; public Collider collider;
 }
-public struct LayerMask {
-	static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water" };
-	public static int NameToLayer(string n) {
-		int i = names.IndexOf(n);
-		if (i >= 0) return i;
-		while (names.Count < 8) names.Add("");
-		names.Add(n); return names.Count - 1;
-	}
-}
 public static class Physics {
 	internal static List<Collider> Colliders() {
 		var l = new List<Collider>();
