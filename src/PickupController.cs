@@ -87,7 +87,7 @@ public class PickupController : MonoBehaviour {
         SpawnSpot spawnSpot = new SpawnSpot(spot);
         
         string sorted = distribution.Sort();
-        if (sorted == null || sorted == "None") {
+        if (sorted == null || sorted == Distribution.NONE) {
             return spawnSpot;
         }
 
@@ -112,7 +112,7 @@ public class PickupController : MonoBehaviour {
         flyDistribution.Add(ENERGY,         35);
         flyDistribution.Add(ENERGY_BONUS,   65);
         // A weight of zero on "None" means a flight spot always spawns energy.
-        flyDistribution.Add("None",         0);    
+        flyDistribution.Add(Distribution.NONE, 0);    
     }
 
     public void CreateNormalDistribution() {
@@ -120,7 +120,7 @@ public class PickupController : MonoBehaviour {
         normal.Add(ENERGY,          78);
         normal.Add(ENERGY_BONUS,    8);
         // Weights sum to 100: 78 % energy, 8 % bonus, 14 % empty.
-        normal.Add("None",          14);
+        normal.Add(Distribution.NONE,  14);
 
         distributions.Add(Difficulty.NORMAL, normal);
     }
@@ -134,7 +134,7 @@ public class PickupController : MonoBehaviour {
         hard.Add(BLESSED_STONE,     3 + inc);
         hard.Add(POWER_UP,          5 + inc);
         hard.Add(ENERGY_BONUS,      72 - inc * 2);
-        hard.Add("None",            20);
+        hard.Add(Distribution.NONE,    20);
 
         // Removed first so this can be called again after the mask changes without Add throwing on
         // a duplicate key.

@@ -16,10 +16,8 @@ public class RandomEquip : Pickup {
         int next = Profile.LastRandomEquipPicked + 1;
         Profile.LastRandomEquipPicked = next;
 
-        int index = next;
         // Example: next = 4 gives index 1, so Mask.
-        index %= 3;
-        return randomEquips[index];
+        return randomEquips[next % randomEquips.Length];
     }
 
     protected override void PickupEffect() {

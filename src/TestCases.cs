@@ -215,7 +215,7 @@ public class TestCases : MonoBehaviour
         // Handlers subscribe before each request and unsubscribe in their callback, so each
         // response is handled once.
         ClientComponent.Client.OnGetID += this.getId;
-        ClientComponent.Client.getId("SkylandRunner", plat, accountUID, devUID, accountAlias);
+        ClientComponent.Client.getId(mGameName, plat, accountUID, devUID, accountAlias);
     }
 
     void getId(int id)
