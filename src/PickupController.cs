@@ -12,7 +12,7 @@ public class PickupController : MonoBehaviour {
     public const string             POWER_UP            = "PowerUp";
     public const string             RANDOM_EQUIP        = "RandomEquip";
     /// <summary>
-    /// Parallel level thresholds; nothing shown here reads levels or levelIndex.
+    /// Parallel level thresholds; nothing reads levels or levelIndex.
     /// </summary>
     public int[]                    levels              = new int[] { 300, 600, 900, 1500, 2000 };
 
