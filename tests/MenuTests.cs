@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Pause, help and options (job 7), the tutorial (job 8), the menu and its loading screen (job 13).
+// Pause, help and options, the tutorial, the menu and its loading screen.
 public class MenuTests
 {
 	static Vector3 Position() { return Character.Instance.transform.position; }

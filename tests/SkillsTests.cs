@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 4-6: flying, skills and equipment, consumables in a run (GameScene through the host).
+// Flying, skills and equipment, consumables in a run (GameScene through the host).
 public class SkillsTests
 {
 	// A new profile holding these items (as the store leaves them), then a run without the tutorial.
